@@ -1,8 +1,5 @@
-using Autodesk.AutoCAD.ApplicationServices;
 using Autodesk.AutoCAD.DatabaseServices;
-using Autodesk.AutoCAD.EditorInput;
 using Autodesk.AutoCAD.Runtime;
-using LogicNP.CryptoLicensing;
 
 namespace DorleRa
 {	

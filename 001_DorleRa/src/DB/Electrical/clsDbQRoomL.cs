@@ -298,7 +298,7 @@ namespace DorleRa.DB.Electrical
 
                 object objResult = null;
 
-				if (database.Seek(ref objIndex, ref objResult))
+				if (database.Seek(ref objIndex, out objResult))
 				{
 					// A successful seek loads the row into this object and clears every pending
 					// Set flag, so assignments made before a Seek are lost.
@@ -715,7 +715,7 @@ namespace DorleRa.DB.Electrical
 							object objResult = null;
 							// The appended record comes back in objResult, and loading it gives
 							// this object the key the database assigned.
-							database.Append( ref fieldValues, false, ref objResult );
+							database.Append( ref fieldValues, false, out objResult );
 
                             TransferData( ref objResult );
 						}
@@ -731,7 +731,7 @@ namespace DorleRa.DB.Electrical
 							// Replace writes the flagged columns into the record the seek just
 							// positioned on. The returned record is then loaded so this object
 							// reflects what was stored.
-							database.Replace( ref fieldValues, ref objResult );
+							database.Replace( ref fieldValues, out objResult );
 
                             TransferData( ref objResult );
 						}

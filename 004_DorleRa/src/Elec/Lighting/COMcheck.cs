@@ -1,9 +1,6 @@
-using Autodesk.AutoCAD.ApplicationServices;
 using Autodesk.AutoCAD.DatabaseServices;
 using DorleRa.DB.Electrical;
 using DorleRa.Utilities;
-using DorleRa.Utilities.CommonControls;
-using DorleRa.Utilities.CustomSettings;
 using DorleRa.Utilities.Lisp;
 using DorleRa.Utilities.Xml;
 using Jet64Lib;
