@@ -98,6 +98,7 @@ namespace DorleRa.DB.Electrical
             this.KVA1 = infoLtgS.KVA1;
             this.KVA2 = infoLtgS.KVA2;
             this.KVA3 = infoLtgS.KVA3;
+            this.BExempt = infoLtgS.bExempt;
         }
 
         public LtgSModel()

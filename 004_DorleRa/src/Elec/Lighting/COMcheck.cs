@@ -1259,7 +1259,7 @@ namespace DorleRa.Elec.Lighting
         private bool IsFixtureFlour(Fixture fixture)
         {
             // Matches the LONG_FLUOR and COMP_FLUOR names, ignoring case.
-            return fixture.LightingType.IndexOf("FLOUR", StringComparison.OrdinalIgnoreCase) >= 0;
+            return fixture.LightingType.IndexOf("FLUOR", StringComparison.OrdinalIgnoreCase) >= 0;
         }
 
 
