@@ -26,6 +26,14 @@ namespace DorleRa.Tests
             Assert.NotEqual("", _db.Open(_files.DatabasePath, false, false));
         }
 
+        private tblRoomL ReopenAtRoom(int ixRoomL)
+        {
+            Reopen();
+            var rooms = new tblRoomL(_db);
+            Assert.True(rooms.Seek(ixRoomL));
+            return rooms;
+        }
+
         public void Dispose()
         {
             _db.Close();
@@ -67,9 +75,7 @@ namespace DorleRa.Tests
             rooms.AddNew();
             Assert.Equal(3, rooms.ixRoomL);
 
-            Reopen();
-            rooms = new tblRoomL(_db);
-            Assert.True(rooms.Seek(3));
+            rooms = ReopenAtRoom(3);
             Assert.Equal("103", rooms.sNumber);
             Assert.Equal(80.0, rooms.dArea);
         }
@@ -82,9 +88,7 @@ namespace DorleRa.Tests
             rooms.sNumber = "101A";
             rooms.Edit();
 
-            Reopen();
-            rooms = new tblRoomL(_db);
-            Assert.True(rooms.Seek(1));
+            rooms = ReopenAtRoom(1);
             Assert.Equal("101A", rooms.sNumber);
             Assert.Equal(250.5, rooms.dArea);
         }

@@ -67,9 +67,10 @@ namespace Jet64Lib
         /// <summary>Selects a table and the column that orders it and that Seek matches.</summary>
         public bool Table(string tableName, string indexName)
         {
-            if (_data == null || !_data.Tables.Contains(tableName) || !_data.Tables[tableName].Columns.Contains(indexName))
+            DataTable table = _data != null && _data.Tables.Contains(tableName) ? _data.Tables[tableName] : null;
+            _table = table != null && table.Columns.Contains(indexName) ? table : null;
+            if (_table == null)
                 return false;
-            _table = _data.Tables[tableName];
             Cursor cursor;
             if (!_cursors.TryGetValue(tableName, out cursor))
                 _cursors[tableName] = cursor = new Cursor();
