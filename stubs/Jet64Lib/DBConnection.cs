@@ -97,7 +97,7 @@ namespace Jet64Lib
 
         public bool IsEOF()
         {
-            return _table == null || CurrentCursor().Position >= Rows().Count;
+            return CurrentRow() == null;
         }
 
         /// <summary>Goes to the row whose index column equals key.</summary>
@@ -128,9 +128,9 @@ namespace Jet64Lib
         public bool Replace(ref object fieldsAndValues, out object record)
         {
             record = null;
-            if (IsEOF())
+            DataRow row = CurrentRow();
+            if (row == null)
                 return false;
-            DataRow row = Rows()[CurrentCursor().Position].Row;
             SetFields(row, (object[])fieldsAndValues);
             record = ToRecord(row);
             return true;
@@ -139,15 +139,26 @@ namespace Jet64Lib
         /// <summary>Removes the current row.</summary>
         public bool Delete()
         {
-            if (IsEOF())
+            DataRow row = CurrentRow();
+            if (row == null)
                 return false;
-            Rows()[CurrentCursor().Position].Row.Delete();
+            row.Delete();
             return true;
         }
 
         private Cursor CurrentCursor()
         {
             return _cursors[_table.TableName];
+        }
+
+        /// <summary>The row at the current table's position, or null at the end or with no table.</summary>
+        private DataRow CurrentRow()
+        {
+            if (_table == null)
+                return null;
+            DataView rows = Rows();
+            int position = CurrentCursor().Position;
+            return position < rows.Count ? rows[position].Row : null;
         }
 
         private DataView Rows()
