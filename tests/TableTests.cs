@@ -105,20 +105,69 @@ namespace DorleRa.Tests
         }
 
         [Fact]
-        public void SetNilWritesANullThatReadsBackAsNil()
+        public void SetNilWritesANullThatReadsBackAsNilUntilAValueIsAssigned()
         {
             var fixtureTypes = new tblLtgS(_db);
             Assert.True(fixtureTypes.Seek(1));
-            // _IsNil is true while a value is present (see PROJECT.md).
-            Assert.True(fixtureTypes.dEnergyWatts_IsNil());
+            Assert.False(fixtureTypes.dEnergyWatts_IsNil());
             fixtureTypes.dEnergyWatts_SetNil();
             fixtureTypes.Edit();
 
             Reopen();
             fixtureTypes = new tblLtgS(_db);
             Assert.True(fixtureTypes.Seek(1));
-            Assert.False(fixtureTypes.dEnergyWatts_IsNil());
+            Assert.True(fixtureTypes.dEnergyWatts_IsNil());
             Assert.Equal(0.0, fixtureTypes.dEnergyWatts);
+            fixtureTypes.dEnergyWatts = 90.0;
+            fixtureTypes.Edit();
+
+            Reopen();
+            fixtureTypes = new tblLtgS(_db);
+            Assert.True(fixtureTypes.Seek(1));
+            Assert.False(fixtureTypes.dEnergyWatts_IsNil());
+            Assert.Equal(90.0, fixtureTypes.dEnergyWatts);
+        }
+
+        [Fact]
+        public void NullColumnsReadAsNilAndTakeAssignedValues()
+        {
+            var rooms = new tblRoomL(_db);
+            Assert.True(rooms.Seek(1));
+            Assert.True(rooms.sDesignNote_IsNil());
+            rooms.sDesignNote = "Task lighting";
+            rooms.Edit();
+            var schedules = new tblRoomS(_db);
+            Assert.True(schedules.Seek(1));
+            Assert.True(schedules.ixHVACRoomS_IsNil());
+            schedules.ixHVACRoomS = 5;
+            schedules.Edit();
+            var fixtures = new tblLtgL(_db);
+            Assert.True(fixtures.Seek(10));
+            Assert.True(fixtures.ixRoomL_IsNil());
+            fixtures.ixRoomL = 2;
+            fixtures.Edit();
+            var groups = new tblLtgGroup(_db);
+            Assert.True(groups.Seek(1));
+            Assert.True(groups.dLength_IsNil());
+            groups.dLength = 40.0;
+            groups.Edit();
+
+            rooms = ReopenAtRoom(1);
+            Assert.False(rooms.sDesignNote_IsNil());
+            var room = new RoomLModel(rooms);
+            Assert.Equal("Task lighting", room.DesignNote);
+            Assert.Equal("Open office", room.Description);
+            Assert.Equal(64.0, room.Perimeter);
+            schedules = new tblRoomS(_db);
+            Assert.True(schedules.Seek(1));
+            Assert.False(schedules.ixHVACRoomS_IsNil());
+            Assert.Equal(5, new RoomSModel(schedules).IxHVACRoomS);
+            fixtures = new tblLtgL(_db);
+            Assert.True(fixtures.Seek(10));
+            Assert.Equal(2, fixtures.ixRoomL);
+            groups = new tblLtgGroup(_db);
+            Assert.True(groups.Seek(1));
+            Assert.Equal(40.0, groups.dLength);
         }
     }
 }

@@ -123,10 +123,25 @@ namespace DorleRa.DB.Electrical
             IxRoomS = infoRoomL.ixRoomS;
             IxFloor = infoRoomL.ixFloor;
             Number = infoRoomL.sNumber;
+            Description = infoRoomL.sDescription;
             CeilingHeight = infoRoomL.dCeilingHeight;
+            FootCandles = infoRoomL.dFootCandles;
+            CeilingReflection = infoRoomL.dCeilingReflection;
+            WallReflection = infoRoomL.dWallReflection;
+            FloorReflection = infoRoomL.dFloorReflection;
+            Perimeter = infoRoomL.dPerimeter;
+            DirtDepreciation = infoRoomL.dDirtDepreciation;
+            LabelX = infoRoomL.dLabelX;
+            LabelY = infoRoomL.dLabelY;
+            LeaderEndX = infoRoomL.dLeaderEndX;
+            LeaderEndY = infoRoomL.dLeaderEndY;
+            LeaderKinkX = infoRoomL.dLeaderKinkX;
+            LeaderKinkY = infoRoomL.dLeaderKinkY;
             Area = infoRoomL.dArea;
             WorkspaceHeight = infoRoomL.dWorkspaceHeight;
             DesignNote = infoRoomL.sDesignNote;
+            IxHVACRoomL = infoRoomL.ixHVACRoomL;
+            IxPlumbRoomL = infoRoomL.ixPlumbRoomL;
         }
 
         /// <summary>Convenience constructor containing 3 basic fields.</summary>
@@ -1153,6 +1168,7 @@ namespace DorleRa.DB.Electrical
 			{
 				m_sDescription = value;
 				m_sDescriptionSet = true;
+				m_sDescriptionNil = false;
 			}
 			get
 			{
@@ -1173,6 +1189,7 @@ namespace DorleRa.DB.Electrical
 			{
 				m_dCeilingHeight = value;
 				m_dCeilingHeightSet = true;
+				m_dCeilingHeightNil = false;
 			}
 			get
 			{
@@ -1193,6 +1210,7 @@ namespace DorleRa.DB.Electrical
 			{
 				m_sDesignNote = value;
 				m_sDesignNoteSet = true;
+				m_sDesignNoteNil = false;
 			}
 			get
 			{
@@ -1211,6 +1229,7 @@ namespace DorleRa.DB.Electrical
 			{
 				m_dFootCandles = value;
 				m_dFootCandlesSet = true;
+				m_dFootCandlesNil = false;
 			}
 			get
 			{
@@ -1229,6 +1248,7 @@ namespace DorleRa.DB.Electrical
 			{
 				m_dCeilingReflection = value;
 				m_dCeilingReflectionSet = true;
+				m_dCeilingReflectionNil = false;
 			}
 			get
 			{
@@ -1247,6 +1267,7 @@ namespace DorleRa.DB.Electrical
 			{
 				m_dWallReflection = value;
 				m_dWallReflectionSet = true;
+				m_dWallReflectionNil = false;
 			}
 			get
 			{
@@ -1265,6 +1286,7 @@ namespace DorleRa.DB.Electrical
 			{
 				m_dFloorReflection = value;
 				m_dFloorReflectionSet = true;
+				m_dFloorReflectionNil = false;
 			}
 			get
 			{
@@ -1300,6 +1322,7 @@ namespace DorleRa.DB.Electrical
 			{
 				m_dDirtDepreciation = value;
 				m_dDirtDepreciationSet = true;
+				m_dDirtDepreciationNil = false;
 			}
 			get
 			{
@@ -1318,6 +1341,7 @@ namespace DorleRa.DB.Electrical
 			{
 				m_dLabelX = value;
 				m_dLabelXSet = true;
+				m_dLabelXNil = false;
 			}
 			get
 			{
@@ -1336,6 +1360,7 @@ namespace DorleRa.DB.Electrical
 			{
 				m_dLabelY = value;
 				m_dLabelYSet = true;
+				m_dLabelYNil = false;
 			}
 			get
 			{
@@ -1354,6 +1379,7 @@ namespace DorleRa.DB.Electrical
 			{
 				m_dLeaderEndX = value;
 				m_dLeaderEndXSet = true;
+				m_dLeaderEndXNil = false;
 			}
 			get
 			{
@@ -1372,6 +1398,7 @@ namespace DorleRa.DB.Electrical
 			{
 				m_dLeaderEndY = value;
 				m_dLeaderEndYSet = true;
+				m_dLeaderEndYNil = false;
 			}
 			get
 			{
@@ -1390,6 +1417,7 @@ namespace DorleRa.DB.Electrical
 			{
 				m_dLeaderKinkX = value;
 				m_dLeaderKinkXSet = true;
+				m_dLeaderKinkXNil = false;
 			}
 			get
 			{
@@ -1408,6 +1436,7 @@ namespace DorleRa.DB.Electrical
 			{
 				m_dLeaderKinkY = value;
 				m_dLeaderKinkYSet = true;
+				m_dLeaderKinkYNil = false;
 			}
 			get
 			{
@@ -1441,6 +1470,7 @@ namespace DorleRa.DB.Electrical
 			{
 				m_dWorkspaceHeight = value;
 				m_dWorkspaceHeightSet = true;
+				m_dWorkspaceHeightNil = false;
 			}
 			get
 			{
@@ -1459,6 +1489,7 @@ namespace DorleRa.DB.Electrical
 			{
 				m_ixHVACRoomL = value;
 				m_ixHVACRoomLSet = true;
+				m_ixHVACRoomLNil = false;
 			}
 			get
 			{
@@ -1478,6 +1509,7 @@ namespace DorleRa.DB.Electrical
 			{
 				m_ixPlumbRoomL = value;
 				m_ixPlumbRoomLSet = true;
+				m_ixPlumbRoomLNil = false;
 			}
 			get
 			{
@@ -1632,123 +1664,123 @@ namespace DorleRa.DB.Electrical
 		#endregion
 		#region NIL Test Methods
 		/// <summary>
-		/// Returns TRUE if the sDescription field is not set to nil.
+		/// Returns TRUE if the sDescription field is set to nil.
 		/// </summary>
 		public bool sDescription_IsNil()
 		{
-			return (m_sDescriptionNil == false);
+			return (m_sDescriptionNil == true);
 		}
 		/// <summary>
-		/// Returns TRUE if the dCeilingHeight field is not set to nil.
+		/// Returns TRUE if the dCeilingHeight field is set to nil.
 		/// </summary>
 		public bool dCeilingHeight_IsNil()
 		{
-			return (m_dCeilingHeightNil == false);
+			return (m_dCeilingHeightNil == true);
 		}
 		/// <summary>
-		/// Returns TRUE if the sDesignNote field is not set to nil.
+		/// Returns TRUE if the sDesignNote field is set to nil.
 		/// </summary>
 		public bool sDesignNote_IsNil()
 		{
-			return (m_sDesignNoteNil == false);
+			return (m_sDesignNoteNil == true);
 		}
 		/// <summary>
-		/// Returns TRUE if the dFootCandles field is not set to nil.
+		/// Returns TRUE if the dFootCandles field is set to nil.
 		/// </summary>
 		public bool dFootCandles_IsNil()
 		{
-			return (m_dFootCandlesNil == false);
+			return (m_dFootCandlesNil == true);
 		}
 		/// <summary>
-		/// Returns TRUE if the dCeilingReflection field is not set to nil.
+		/// Returns TRUE if the dCeilingReflection field is set to nil.
 		/// </summary>
 		public bool dCeilingReflection_IsNil()
 		{
-			return (m_dCeilingReflectionNil == false);
+			return (m_dCeilingReflectionNil == true);
 		}
 		/// <summary>
-		/// Returns TRUE if the dWallReflection field is not set to nil.
+		/// Returns TRUE if the dWallReflection field is set to nil.
 		/// </summary>
 		public bool dWallReflection_IsNil()
 		{
-			return (m_dWallReflectionNil == false);
+			return (m_dWallReflectionNil == true);
 		}
 		/// <summary>
-		/// Returns TRUE if the dFloorReflection field is not set to nil.
+		/// Returns TRUE if the dFloorReflection field is set to nil.
 		/// </summary>
 		public bool dFloorReflection_IsNil()
 		{
-			return (m_dFloorReflectionNil == false);
+			return (m_dFloorReflectionNil == true);
 		}
 		/// <summary>
-		/// Returns TRUE if the dDirtDepreciation field is not set to nil.
+		/// Returns TRUE if the dDirtDepreciation field is set to nil.
 		/// </summary>
 		public bool dDirtDepreciation_IsNil()
 		{
-			return (m_dDirtDepreciationNil == false);
+			return (m_dDirtDepreciationNil == true);
 		}
 		/// <summary>
-		/// Returns TRUE if the dLabelX field is not set to nil.
+		/// Returns TRUE if the dLabelX field is set to nil.
 		/// </summary>
 		public bool dLabelX_IsNil()
 		{
-			return (m_dLabelXNil == false);
+			return (m_dLabelXNil == true);
 		}
 		/// <summary>
-		/// Returns TRUE if the dLabelY field is not set to nil.
+		/// Returns TRUE if the dLabelY field is set to nil.
 		/// </summary>
 		public bool dLabelY_IsNil()
 		{
-			return (m_dLabelYNil == false);
+			return (m_dLabelYNil == true);
 		}
 		/// <summary>
-		/// Returns TRUE if the dLeaderEndX field is not set to nil.
+		/// Returns TRUE if the dLeaderEndX field is set to nil.
 		/// </summary>
 		public bool dLeaderEndX_IsNil()
 		{
-			return (m_dLeaderEndXNil == false);
+			return (m_dLeaderEndXNil == true);
 		}
 		/// <summary>
-		/// Returns TRUE if the dLeaderEndY field is not set to nil.
+		/// Returns TRUE if the dLeaderEndY field is set to nil.
 		/// </summary>
 		public bool dLeaderEndY_IsNil()
 		{
-			return (m_dLeaderEndYNil == false);
+			return (m_dLeaderEndYNil == true);
 		}
 		/// <summary>
-		/// Returns TRUE if the dLeaderKinkX field is not set to nil.
+		/// Returns TRUE if the dLeaderKinkX field is set to nil.
 		/// </summary>
 		public bool dLeaderKinkX_IsNil()
 		{
-			return (m_dLeaderKinkXNil == false);
+			return (m_dLeaderKinkXNil == true);
 		}
 		/// <summary>
-		/// Returns TRUE if the dLeaderKinkY field is not set to nil.
+		/// Returns TRUE if the dLeaderKinkY field is set to nil.
 		/// </summary>
 		public bool dLeaderKinkY_IsNil()
 		{
-			return (m_dLeaderKinkYNil == false);
+			return (m_dLeaderKinkYNil == true);
 		}
 		/// <summary>
-		/// Returns TRUE if the dWorkspaceHeight field is not set to nil.
+		/// Returns TRUE if the dWorkspaceHeight field is set to nil.
 		/// </summary>
 		public bool dWorkspaceHeight_IsNil()
 		{
-			return (m_dWorkspaceHeightNil == false);
+			return (m_dWorkspaceHeightNil == true);
 		}
 		/// <summary>
-		/// Returns TRUE if the ixHVACRoomL field is not set to nil.
+		/// Returns TRUE if the ixHVACRoomL field is set to nil.
 		/// </summary>
 		public bool ixHVACRoomL_IsNil()
 		{
-			return (m_ixHVACRoomLNil == false);
+			return (m_ixHVACRoomLNil == true);
 		}
 		/// <summary>
-		/// Returns TRUE if the ixPlumbRoomL field is not set to nil.
+		/// Returns TRUE if the ixPlumbRoomL field is set to nil.
 		/// </summary>
 		public bool ixPlumbRoomL_IsNil()
 		{
-			return (m_ixPlumbRoomLNil == false);
+			return (m_ixPlumbRoomLNil == true);
 		}
 		#endregion
 	}

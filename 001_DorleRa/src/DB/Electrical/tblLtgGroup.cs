@@ -86,7 +86,7 @@ namespace DorleRa.DB.Electrical
 			if(database != null)
             {
 				// Change to table and index.
-				database.Table("tblLtgGroup", "ixLtgGroup");
+				database.Table("tblLtgGroup", m_sCurrentIndex);
 
 				// Get a record.
 				if(database.Top(out object record) == true)
@@ -110,7 +110,7 @@ namespace DorleRa.DB.Electrical
 			if((database != null) && (!IsEOF()))
             {
 				// Change to table and index.
-				database.Table("tblLtgGroup", "ixLtgGroup");
+				database.Table("tblLtgGroup", m_sCurrentIndex);
 
 				// Getting a record.
 				Int32 iOffset = 1;
@@ -159,6 +159,7 @@ namespace DorleRa.DB.Electrical
 				// Changes the ordering used by First and Next. Seek, Delete and AddNew always
 				// switch back to "ixLtgGroup".
 				database.Table("tblLtgGroup", sIndex);
+				m_sCurrentIndex = sIndex;
 			}
 		}
 
@@ -587,8 +588,7 @@ namespace DorleRa.DB.Electrical
                     {
 						// Check return data type for ixRoomL
 						m_ixRoomLNil = false;
-						// A typed value clears the nil flag. Only loading a record does this,
-						// because the property setters set only the "Set" flag.
+						// A typed value clears the nil flag, as assigning the property does.
 						m_ixRoomL = (Int32)recordData[j + 1];
 					}
 				}
@@ -806,6 +806,7 @@ namespace DorleRa.DB.Electrical
 		/// Referense to database.
 		/// </summary>
 		Jet64Lib.DBConnection database;
+		private string m_sCurrentIndex = "ixLtgGroup";
 
 		// Define global variables for member fields.
 
@@ -974,6 +975,7 @@ namespace DorleRa.DB.Electrical
 		    set 
             {
 				m_ixRoomLSet = true;
+				m_ixRoomLNil = false;
 			    m_ixRoomL = value;
 			}
 			get 
@@ -1015,6 +1017,7 @@ namespace DorleRa.DB.Electrical
 		    set 
             {
 				m_dAreaSet = true;
+				m_dAreaNil = false;
 			    m_dArea = value;
 			}
 			get 
@@ -1038,6 +1041,7 @@ namespace DorleRa.DB.Electrical
 		    set 
             {
 				m_dLengthSet = true;
+				m_dLengthNil = false;
 			    m_dLength = value;
 			}
 			get 
@@ -1061,6 +1065,7 @@ namespace DorleRa.DB.Electrical
 		    set 
             {
 				m_dHeightSet = true;
+				m_dHeightNil = false;
 			    m_dHeight = value;
 			}
 			get 
@@ -1084,6 +1089,7 @@ namespace DorleRa.DB.Electrical
 		    set 
             {
 				m_dMountingHeightSet = true;
+				m_dMountingHeightNil = false;
 			    m_dMountingHeight = value;
 			}
 			get 
@@ -1107,6 +1113,7 @@ namespace DorleRa.DB.Electrical
 		    set 
             {
 				m_dThrowDistanceSet = true;
+				m_dThrowDistanceNil = false;
 			    m_dThrowDistance = value;
 			}
 			get 
@@ -1130,6 +1137,7 @@ namespace DorleRa.DB.Electrical
 		    set 
             {
 				m_sIlluminanceCategorySet = true;
+				m_sIlluminanceCategoryNil = false;
 			    m_sIlluminanceCategory = value;
 			}
 			get 
@@ -1154,6 +1162,7 @@ namespace DorleRa.DB.Electrical
 		    set 
             {
 				m_dLightingPowerDensitySet = true;
+				m_dLightingPowerDensityNil = false;
 			    m_dLightingPowerDensity = value;
 			}
 			get 
@@ -1177,6 +1186,7 @@ namespace DorleRa.DB.Electrical
 		    set 
             {
 				m_dLabelXSet = true;
+				m_dLabelXNil = false;
 			    m_dLabelX = value;
 			}
 			get 
@@ -1200,6 +1210,7 @@ namespace DorleRa.DB.Electrical
 		    set 
             {
 				m_dLabelYSet = true;
+				m_dLabelYNil = false;
 			    m_dLabelY = value;
 			}
 			get 
@@ -1223,6 +1234,7 @@ namespace DorleRa.DB.Electrical
 		    set 
             {
 				m_dLeaderEndXSet = true;
+				m_dLeaderEndXNil = false;
 			    m_dLeaderEndX = value;
 			}
 			get 
@@ -1246,6 +1258,7 @@ namespace DorleRa.DB.Electrical
 		    set 
             {
 				m_dLeaderEndYSet = true;
+				m_dLeaderEndYNil = false;
 			    m_dLeaderEndY = value;
 			}
 			get 
@@ -1269,6 +1282,7 @@ namespace DorleRa.DB.Electrical
 		    set 
             {
 				m_dLeaderKinkXSet = true;
+				m_dLeaderKinkXNil = false;
 			    m_dLeaderKinkX = value;
 			}
 			get 
@@ -1292,6 +1306,7 @@ namespace DorleRa.DB.Electrical
 		    set 
             {
 				m_dLeaderKinkYSet = true;
+				m_dLeaderKinkYNil = false;
 			    m_dLeaderKinkY = value;
 			}
 			get 

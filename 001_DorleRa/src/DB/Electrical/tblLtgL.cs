@@ -1031,44 +1031,44 @@ namespace DorleRa.DB.Electrical
             // Returns 0 while the column is nil. Use the nil query to tell an empty value from a
             // real 0.
             get { if (!m_ixRoomLNil) return m_ixRoomL; return 0; }
-            // The setter marks the column for writing but does not change its nil marker.
-            set { m_ixRoomL = value; m_ixRoomLSet = true; }
+            // The setter marks the column for writing and clears its nil marker.
+            set { m_ixRoomL = value; m_ixRoomLSet = true; m_ixRoomLNil = false; }
         }
 
         public int ixCircuit1
         {
             get { if (!m_ixCircuit1Nil) return m_ixCircuit1; return 0; }
-            set { m_ixCircuit1 = value; m_ixCircuit1Set = true; }
+            set { m_ixCircuit1 = value; m_ixCircuit1Set = true; m_ixCircuit1Nil = false; }
         }
 
         public int ixCircuit2
         {
             get { if (!m_ixCircuit2Nil) return m_ixCircuit2; return 0; }
-            set { m_ixCircuit2 = value; m_ixCircuit2Set = true; }
+            set { m_ixCircuit2 = value; m_ixCircuit2Set = true; m_ixCircuit2Nil = false; }
         }
 
         public int ixCircuit3
         {
             get { if (!m_ixCircuit3Nil) return m_ixCircuit3; return 0; }
-            set { m_ixCircuit3 = value; m_ixCircuit3Set = true; }
+            set { m_ixCircuit3 = value; m_ixCircuit3Set = true; m_ixCircuit3Nil = false; }
         }
 
         public int ixSwitchGroup1
         {
             get { if (!m_ixSwitchGroup1Nil) return m_ixSwitchGroup1; return 0; }
-            set { m_ixSwitchGroup1 = value; m_ixSwitchGroup1Set = true; }
+            set { m_ixSwitchGroup1 = value; m_ixSwitchGroup1Set = true; m_ixSwitchGroup1Nil = false; }
         }
 
         public int ixSwitchGroup2
         {
             get { if (!m_ixSwitchGroup2Nil) return m_ixSwitchGroup2; return 0; }
-            set { m_ixSwitchGroup2 = value; m_ixSwitchGroup2Set = true; }
+            set { m_ixSwitchGroup2 = value; m_ixSwitchGroup2Set = true; m_ixSwitchGroup2Nil = false; }
         }
 
         public int ixSwitchGroup3
         {
             get { if (!m_ixSwitchGroup3Nil) return m_ixSwitchGroup3; return 0; }
-            set { m_ixSwitchGroup3 = value; m_ixSwitchGroup3Set = true; }
+            set { m_ixSwitchGroup3 = value; m_ixSwitchGroup3Set = true; m_ixSwitchGroup3Nil = false; }
         }
 
         public int iCircuitPhase1
@@ -1092,7 +1092,7 @@ namespace DorleRa.DB.Electrical
         public int ixJbox
         {
             get { if (!m_ixJboxNil) return m_ixJbox; return 0; }
-            set { m_ixJbox = value; m_ixJboxSet = true; }
+            set { m_ixJbox = value; m_ixJboxSet = true; m_ixJboxNil = false; }
         }
 
         public int ixLayerSystem
@@ -1104,7 +1104,7 @@ namespace DorleRa.DB.Electrical
         public int ixLtgGroup
         {
             get { if (!m_ixLtgGroupNil) return m_ixLtgGroup; return 0; }
-            set { m_ixLtgGroup = value; m_ixLtgGroupSet = true; }
+            set { m_ixLtgGroup = value; m_ixLtgGroupSet = true; m_ixLtgGroupNil = false; }
         }
 
         public double dX
@@ -1153,19 +1153,19 @@ namespace DorleRa.DB.Electrical
         {
             // Returns 0 for a nil TILT, the same as for an untilted fixture.
             get { if (!m_TILTNil) return m_TILT; return 0; }
-            set { m_TILT = value; m_TILTSet = true; }
+            set { m_TILT = value; m_TILTSet = true; m_TILTNil = false; }
         }
 
         public double ROLL
         {
             get { if (!m_ROLLNil) return m_ROLL; return 0; }
-            set { m_ROLL = value; m_ROLLSet = true; }
+            set { m_ROLL = value; m_ROLLSet = true; m_ROLLNil = false; }
         }
 
         public short iExempt
         {
             get { if (!m_iExemptNil) return m_iExempt; return 0; }
-            set { m_iExempt = value; m_iExemptSet = true; }
+            set { m_iExempt = value; m_iExemptSet = true; m_iExemptNil = false; }
         }
 
         public bool bIsEgress
@@ -1277,68 +1277,67 @@ namespace DorleRa.DB.Electrical
 
 
 		/// <summary>
-		/// The result is the negation of the nil marker, so it is true when the column holds a
-		/// value.
+		/// The result is the nil marker, so it is true when the column holds no value.
 		/// </summary>
 		public bool ixRoomL_IsNil()
 		{
-			return !m_ixRoomLNil;
+			return m_ixRoomLNil;
 		}
 
 		public bool ixCircuit1_IsNil()
 		{
-			return !m_ixCircuit1Nil;
+			return m_ixCircuit1Nil;
 		}
 
 		public bool ixCircuit2_IsNil()
 		{
-			return !m_ixCircuit2Nil;
+			return m_ixCircuit2Nil;
 		}
 
 		public bool ixCircuit3_IsNil()
 		{
-			return !m_ixCircuit3Nil;
+			return m_ixCircuit3Nil;
 		}
 
 		public bool ixSwitchGroup1_IsNil()
 		{
-			return !m_ixSwitchGroup1Nil;
+			return m_ixSwitchGroup1Nil;
 		}
 
 		public bool ixSwitchGroup2_IsNil()
 		{
-			return !m_ixSwitchGroup2Nil;
+			return m_ixSwitchGroup2Nil;
 		}
 
 		public bool ixSwitchGroup3_IsNil()
 		{
-			return !m_ixSwitchGroup3Nil;
+			return m_ixSwitchGroup3Nil;
 		}
 
 		public bool ixJbox_IsNil()
 		{
-			return !m_ixJboxNil;
+			return m_ixJboxNil;
 		}
 
 		public bool ixLtgGroup_IsNil()
 		{
-			return !m_ixLtgGroupNil;
+			return m_ixLtgGroupNil;
 		}
 
 		public bool TILT_IsNil()
 		{
 			// Returns the negation of the TILT nil marker.
-			return !m_TILTNil;
+			return m_TILTNil;
 		}
 
 		public bool ROLL_IsNil()
 		{
-			return !m_ROLLNil;
+			return m_ROLLNil;
 		}
 
 		public bool iExempt_IsNil()
 		{
-			return !m_iExemptNil;
+			return m_iExemptNil;
 		}
 
 

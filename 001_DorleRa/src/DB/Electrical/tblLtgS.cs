@@ -714,7 +714,7 @@ namespace DorleRa.DB.Electrical
 
         /// <summary>
         /// Marks every field as not set and forgets the key to edit. Nil flags are not touched, so
-        /// a field stays nil across loads until a non-null value is read for it.
+        /// a field stays nil across loads until a non-null value is read or assigned for it.
         /// </summary>
         private void clearAllFields()
         {
@@ -1430,9 +1430,9 @@ namespace DorleRa.DB.Electrical
         public Int32 EGRESS_LUM_LAMP1
         {
             get { return (m_EGRESS_LUM_LAMP1Nil == false ? m_EGRESS_LUM_LAMP1 : 0); }
-            // Assigning marks the field for the next write but does not clear the Nil flag, so a
-            // value given after EGRESS_LUM_LAMP1_SetNil is still written as null.
-            set { m_EGRESS_LUM_LAMP1 = value; m_EGRESS_LUM_LAMP1Set = true; }
+            // Assigning marks the field for the next write and clears the Nil flag, so a value
+            // given after EGRESS_LUM_LAMP1_SetNil is written as that value.
+            set { m_EGRESS_LUM_LAMP1 = value; m_EGRESS_LUM_LAMP1Set = true; m_EGRESS_LUM_LAMP1Nil = false; }
         }
 
 
@@ -1488,7 +1488,7 @@ namespace DorleRa.DB.Electrical
         {
             // Gives an empty string while nil. The stored text is kept but hidden.
             get { return (m_LOAD_DES2Nil == false ? m_LOAD_DES2 : ""); }
-            set { m_LOAD_DES2 = value; m_LOAD_DES2Set = true; }
+            set { m_LOAD_DES2 = value; m_LOAD_DES2Set = true; m_LOAD_DES2Nil = false; }
         }
 
         /// <summary>
@@ -1498,7 +1498,7 @@ namespace DorleRa.DB.Electrical
         {
             // Gives 0.0 while nil, the same as a stored zero.
             get { return (m_KVA2Nil == false ? m_KVA2 : 0.0); }
-            set { m_KVA2 = value; m_KVA2Set = true; }
+            set { m_KVA2 = value; m_KVA2Set = true; m_KVA2Nil = false; }
         }
 
         /// <summary>
@@ -1507,7 +1507,7 @@ namespace DorleRa.DB.Electrical
         public String sLamp2
         {
             get { return (m_sLamp2Nil == false ? m_sLamp2 : ""); }
-            set { m_sLamp2 = value; m_sLamp2Set = true; }
+            set { m_sLamp2 = value; m_sLamp2Set = true; m_sLamp2Nil = false; }
         }
 
         /// <summary>
@@ -1516,13 +1516,13 @@ namespace DorleRa.DB.Electrical
         public Double LUM_LAMP2
         {
             get { return (m_LUM_LAMP2Nil == false ? m_LUM_LAMP2 : 0.0); }
-            set { m_LUM_LAMP2 = value; m_LUM_LAMP2Set = true; }
+            set { m_LUM_LAMP2 = value; m_LUM_LAMP2Set = true; m_LUM_LAMP2Nil = false; }
         }
 
         public Int32 EGRESS_LUM_LAMP2
         {
             get { return (m_EGRESS_LUM_LAMP2Nil == false ? m_EGRESS_LUM_LAMP2 : 0); }
-            set { m_EGRESS_LUM_LAMP2 = value; m_EGRESS_LUM_LAMP2Set = true; }
+            set { m_EGRESS_LUM_LAMP2 = value; m_EGRESS_LUM_LAMP2Set = true; m_EGRESS_LUM_LAMP2Nil = false; }
         }
 
         /// <summary>
@@ -1531,7 +1531,7 @@ namespace DorleRa.DB.Electrical
         public Double LMP_DEPR2
         {
             get { return (m_LMP_DEPR2Nil == false ? m_LMP_DEPR2 : 0.0); }
-            set { m_LMP_DEPR2 = value; m_LMP_DEPR2Set = true; }
+            set { m_LMP_DEPR2 = value; m_LMP_DEPR2Set = true; m_LMP_DEPR2Nil = false; }
         }
 
         /// <summary>
@@ -1540,7 +1540,7 @@ namespace DorleRa.DB.Electrical
         public Double NO_LAMP2
         {
             get { return (m_NO_LAMP2Nil == false ? m_NO_LAMP2 : 0.0); }
-            set { m_NO_LAMP2 = value; m_NO_LAMP2Set = true; }
+            set { m_NO_LAMP2 = value; m_NO_LAMP2Set = true; m_NO_LAMP2Nil = false; }
         }
 
         /// <summary>
@@ -1549,7 +1549,7 @@ namespace DorleRa.DB.Electrical
         public String BALLAST2
         {
             get { return (m_BALLAST2Nil == false ? m_BALLAST2 : ""); }
-            set { m_BALLAST2 = value; m_BALLAST2Set = true; }
+            set { m_BALLAST2 = value; m_BALLAST2Set = true; m_BALLAST2Nil = false; }
         }
 
         /// <summary>
@@ -1558,7 +1558,7 @@ namespace DorleRa.DB.Electrical
         public Double WATTS_LAMP2
         {
             get { return (m_WATTS_LAMP2Nil == false ? m_WATTS_LAMP2 : 0.0); }
-            set { m_WATTS_LAMP2 = value; m_WATTS_LAMP2Set = true; }
+            set { m_WATTS_LAMP2 = value; m_WATTS_LAMP2Set = true; m_WATTS_LAMP2Nil = false; }
         }
 
         /// <summary>
@@ -1567,7 +1567,7 @@ namespace DorleRa.DB.Electrical
         public String LOAD_DES3
         {
             get { return (m_LOAD_DES3Nil == false ? m_LOAD_DES3 : ""); }
-            set { m_LOAD_DES3 = value; m_LOAD_DES3Set = true; }
+            set { m_LOAD_DES3 = value; m_LOAD_DES3Set = true; m_LOAD_DES3Nil = false; }
         }
 
         /// <summary>
@@ -1576,7 +1576,7 @@ namespace DorleRa.DB.Electrical
         public Double KVA3
         {
             get { return (m_KVA3Nil == false ? m_KVA3 : 0.0); }
-            set { m_KVA3 = value; m_KVA3Set = true;}
+            set { m_KVA3 = value; m_KVA3Set = true; m_KVA3Nil = false;}
         }
 
         /// <summary>
@@ -1585,7 +1585,7 @@ namespace DorleRa.DB.Electrical
         public String sLamp3
         {
             get { return (m_sLamp3Nil == false ? m_sLamp3 : ""); }
-            set { m_sLamp3 = value; m_sLamp3Set = true; }
+            set { m_sLamp3 = value; m_sLamp3Set = true; m_sLamp3Nil = false; }
         }
 
         /// <summary>
@@ -1594,13 +1594,13 @@ namespace DorleRa.DB.Electrical
         public Double LUM_LAMP3
         {
             get { return (m_LUM_LAMP3Nil == false ? m_LUM_LAMP3 : 0.0); }
-            set { m_LUM_LAMP3 = value; m_LUM_LAMP3Set = true; }
+            set { m_LUM_LAMP3 = value; m_LUM_LAMP3Set = true; m_LUM_LAMP3Nil = false; }
         }
 
         public Int32 EGRESS_LUM_LAMP3
         {
             get { return (m_EGRESS_LUM_LAMP3Nil == false ? m_EGRESS_LUM_LAMP3 : 0); }
-            set { m_EGRESS_LUM_LAMP3 = value; m_EGRESS_LUM_LAMP3Set = true; }
+            set { m_EGRESS_LUM_LAMP3 = value; m_EGRESS_LUM_LAMP3Set = true; m_EGRESS_LUM_LAMP3Nil = false; }
         }
 
         /// <summary>
@@ -1609,7 +1609,7 @@ namespace DorleRa.DB.Electrical
         public Double LMP_DEPR3
         {
             get { return (m_LMP_DEPR3Nil == false ? m_LMP_DEPR3 : 0.0); }
-            set { m_LMP_DEPR3 = value; m_LMP_DEPR3Set = true; }
+            set { m_LMP_DEPR3 = value; m_LMP_DEPR3Set = true; m_LMP_DEPR3Nil = false; }
         }
 
         /// <summary>
@@ -1618,7 +1618,7 @@ namespace DorleRa.DB.Electrical
         public Double NO_LAMP3
         {
             get { return (m_NO_LAMP3Nil == false ? m_NO_LAMP3 : 0.0); }
-            set { m_NO_LAMP3 = value; m_NO_LAMP3Set = true; }
+            set { m_NO_LAMP3 = value; m_NO_LAMP3Set = true; m_NO_LAMP3Nil = false; }
         }
 
         /// <summary>
@@ -1627,7 +1627,7 @@ namespace DorleRa.DB.Electrical
         public String BALLAST3
         {
             get { return (m_BALLAST3Nil == false ? m_BALLAST3 : ""); }
-            set { m_BALLAST3 = value; m_BALLAST3Set = true; }
+            set { m_BALLAST3 = value; m_BALLAST3Set = true; m_BALLAST3Nil = false; }
         }
 
         /// <summary>
@@ -1636,7 +1636,7 @@ namespace DorleRa.DB.Electrical
         public Double WATTS_LAMP3
         {
             get { return (m_WATTS_LAMP3Nil == false ? m_WATTS_LAMP3 : 0.0); }
-            set { m_WATTS_LAMP3 = value; m_WATTS_LAMP3Set = true; }
+            set { m_WATTS_LAMP3 = value; m_WATTS_LAMP3Set = true; m_WATTS_LAMP3Nil = false; }
         }
 
         /// <summary>
@@ -1690,7 +1690,7 @@ namespace DorleRa.DB.Electrical
         public Double dDefaultElev
         {
             get { return (m_dDefaultElevNil == false ? m_dDefaultElev : 0.0); }
-            set { m_dDefaultElev = value; m_dDefaultElevSet = true; }
+            set { m_dDefaultElev = value; m_dDefaultElevSet = true; m_dDefaultElevNil = false; }
         }
 
         /// <summary>
@@ -1699,7 +1699,7 @@ namespace DorleRa.DB.Electrical
         public Double dEnergyWatts
         {
             get { return (m_dEnergyWattsNil == false ? m_dEnergyWatts : 0.0); }
-            set { m_dEnergyWatts = value; m_dEnergyWattsSet = true; }
+            set { m_dEnergyWatts = value; m_dEnergyWattsSet = true; m_dEnergyWattsNil = false; }
         }
 
         /// <summary>
@@ -1883,174 +1883,173 @@ namespace DorleRa.DB.Electrical
         /// <summary>
         /// Is this value nil?
         /// </summary>
-        /// <returns>True if value is not nil</returns>
+        /// <returns>True if value is nil</returns>
         public Boolean EGRESS_LUM_LAMP1_IsNil()
         {
-            // The result is the inverse of the Nil flag: true means a value is present, which
-            // matches the returns tag rather than the method name.
-            return !m_EGRESS_LUM_LAMP1Nil;
+            // The result is the Nil flag: true means no value is present.
+            return m_EGRESS_LUM_LAMP1Nil;
         }
         /// <summary>
         /// Is this value nil?
         /// </summary>
-        /// <returns>True if value is not nil</returns>
+        /// <returns>True if value is nil</returns>
         public Boolean LOAD_DES2_IsNil()
         {
-            // True when LOAD_DES2 holds a real value, false when it is nil.
-            return !m_LOAD_DES2Nil;
+            // True when LOAD_DES2 is nil, false when it holds a real value.
+            return m_LOAD_DES2Nil;
         }
         /// <summary>
         /// Is this value nil?
         /// </summary>
-        /// <returns>True if value is not nil</returns>
+        /// <returns>True if value is nil</returns>
         public Boolean KVA2_IsNil()
         {
-            return !m_KVA2Nil;
+            return m_KVA2Nil;
         }
         /// <summary>
         /// Is this value nil?
         /// </summary>
-        /// <returns>True if value is not nil</returns>
+        /// <returns>True if value is nil</returns>
         public Boolean sLamp2_IsNil()
         {
-            return !m_sLamp2Nil;
+            return m_sLamp2Nil;
         }
         /// <summary>
         /// Is this value nil?
         /// </summary>
-        /// <returns>True if value is not nil</returns>
+        /// <returns>True if value is nil</returns>
         public Boolean LUM_LAMP2_IsNil()
         {
-            return !m_LUM_LAMP2Nil;
+            return m_LUM_LAMP2Nil;
         }
         /// <summary>
         /// Is this value nil?
         /// </summary>
-        /// <returns>True if value is not nil</returns>
+        /// <returns>True if value is nil</returns>
         public Boolean EGRESS_LUM_LAMP2_IsNil()
         {
-            return !m_EGRESS_LUM_LAMP2Nil;
+            return m_EGRESS_LUM_LAMP2Nil;
         }
         /// <summary>
         /// Is this value nil?
         /// </summary>
-        /// <returns>True if value is not nil</returns>
+        /// <returns>True if value is nil</returns>
         public Boolean LMP_DEPR2_IsNil()
         {
-            return !m_LMP_DEPR2Nil;
+            return m_LMP_DEPR2Nil;
         }
         /// <summary>
         /// Is this value nil?
         /// </summary>
-        /// <returns>True if value is not nil</returns>
+        /// <returns>True if value is nil</returns>
         public Boolean NO_LAMP2_IsNil()
         {
-            return !m_NO_LAMP2Nil;
+            return m_NO_LAMP2Nil;
         }
         /// <summary>
         /// Is this value nil?
         /// </summary>
-        /// <returns>True if value is not nil</returns>
+        /// <returns>True if value is nil</returns>
         public Boolean BALLAST2_IsNil()
         {
-            return !m_BALLAST2Nil;
+            return m_BALLAST2Nil;
         }
         /// <summary>
         /// Is this value nil?
         /// </summary>
-        /// <returns>True if value is not nil</returns>
+        /// <returns>True if value is nil</returns>
         public Boolean WATTS_LAMP2_IsNil()
         {
-            return !m_WATTS_LAMP2Nil;
+            return m_WATTS_LAMP2Nil;
         }
         /// <summary>
         /// Is this value nil?
         /// </summary>
-        /// <returns>True if value is not nil</returns>
+        /// <returns>True if value is nil</returns>
         public Boolean LOAD_DES3_IsNil()
         {
-            return !m_LOAD_DES3Nil;
+            return m_LOAD_DES3Nil;
         }
         /// <summary>
         /// Is this value nil?
         /// </summary>
-        /// <returns>True if value is not nil</returns>
+        /// <returns>True if value is nil</returns>
         public Boolean KVA3_IsNil()
         {
-            return !m_KVA3Nil;
+            return m_KVA3Nil;
         }
         /// <summary>
         /// Is this value nil?
         /// </summary>
-        /// <returns>True if value is not nil</returns>
+        /// <returns>True if value is nil</returns>
         public Boolean sLamp3_IsNil()
         {
-            return !m_sLamp3Nil;
+            return m_sLamp3Nil;
         }
         /// <summary>
         /// Is this value nil?
         /// </summary>
-        /// <returns>True if value is not nil</returns>
+        /// <returns>True if value is nil</returns>
         public Boolean LUM_LAMP3_IsNil()
         {
-            return !m_LUM_LAMP3Nil;
+            return m_LUM_LAMP3Nil;
         }
         /// <summary>
         /// Is this value nil?
         /// </summary>
-        /// <returns>True if value is not nil</returns>
+        /// <returns>True if value is nil</returns>
         public Boolean EGRESS_LUM_LAMP3_IsNil()
         {
-            return !m_EGRESS_LUM_LAMP3Nil;
+            return m_EGRESS_LUM_LAMP3Nil;
         }
         /// <summary>
         /// Is this value nil?
         /// </summary>
-        /// <returns>True if value is not nil</returns>
+        /// <returns>True if value is nil</returns>
         public Boolean LMP_DEPR3_IsNil()
         {
-            return !m_LMP_DEPR3Nil;
+            return m_LMP_DEPR3Nil;
         }
         /// <summary>
         /// Is this value nil?
         /// </summary>
-        /// <returns>True if value is not nil</returns>
+        /// <returns>True if value is nil</returns>
         public Boolean NO_LAMP3_IsNil()
         {
-            return !m_NO_LAMP3Nil;
+            return m_NO_LAMP3Nil;
         }
         /// <summary>
         /// Is this value nil?
         /// </summary>
-        /// <returns>True if value is not nil</returns>
+        /// <returns>True if value is nil</returns>
         public Boolean BALLAST3_IsNil()
         {
-            return !m_BALLAST3Nil;
+            return m_BALLAST3Nil;
         }
         /// <summary>
         /// Is this value nil?
         /// </summary>
-        /// <returns>True if value is not nil</returns>
+        /// <returns>True if value is nil</returns>
         public Boolean WATTS_LAMP3_IsNil()
         {
-            return !m_WATTS_LAMP3Nil;
+            return m_WATTS_LAMP3Nil;
         }
         /// <summary>
         /// Is this value nil?
         /// </summary>
-        /// <returns>True if value is not nil</returns>
+        /// <returns>True if value is nil</returns>
         public Boolean dDefaultElev_IsNil()
         {
-            // True when dDefaultElev holds a value, false when it is nil.
-            return !m_dDefaultElevNil;
+            // True when dDefaultElev is nil, false when it holds a value.
+            return m_dDefaultElevNil;
         }
         /// <summary>
         /// Is this value nil?
         /// </summary>
-        /// <returns>True if value is not nil</returns>
+        /// <returns>True if value is nil</returns>
         public Boolean dEnergyWatts_IsNil()
         {
-            return !m_dEnergyWattsNil;
+            return m_dEnergyWattsNil;
         }
 
 

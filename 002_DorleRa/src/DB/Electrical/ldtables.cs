@@ -351,9 +351,8 @@ namespace DorleRa.DB.Electrical
 				if (m_ixRoomLSet) 
 				{
 					collector.Add("ixRoomL");
-					// A nil flag sends null in place of the number. The setter does not clear that
-					// flag, so once a nil was loaded or set, a later value still goes out as null
-					// until a row with a value is read.
+					// A nil flag sends null in place of the number. The setter clears that flag, so
+					// a value assigned after a nil was loaded or set goes out as that value.
 					collector.Add((m_ixRoomLNil ? null : (object)m_ixRoomL));
 				}
 
@@ -784,8 +783,7 @@ namespace DorleRa.DB.Electrical
 		}
 		
 		/// <summary>
-		/// The setter only records the value and marks it for writing. It does not touch the nil
-		/// flag.
+		/// The setter records the value, marks it for writing and clears the nil flag.
 		/// </summary>
 		public int ixRoomL 
 		{
@@ -800,6 +798,7 @@ namespace DorleRa.DB.Electrical
 			{
 				m_ixRoomL = value;
 				m_ixRoomLSet = true;
+				m_ixRoomLNil = false;
 			}
 		}
 		
@@ -828,6 +827,7 @@ namespace DorleRa.DB.Electrical
 			{
 				m_dArea = value;
 				m_dAreaSet = true;
+				m_dAreaNil = false;
 			}
 		}
 		
@@ -842,6 +842,7 @@ namespace DorleRa.DB.Electrical
 			{
 				m_dLength = value;
 				m_dLengthSet = true;
+				m_dLengthNil = false;
 			}
 		}
 		
@@ -856,6 +857,7 @@ namespace DorleRa.DB.Electrical
 			{
 				m_dHeight = value;
 				m_dHeightSet = true;
+				m_dHeightNil = false;
 			}
 		}
 		
@@ -870,6 +872,7 @@ namespace DorleRa.DB.Electrical
 			{
 				m_dMountingHeight = value;
 				m_dMountingHeightSet = true;
+				m_dMountingHeightNil = false;
 			}
 		}
 		
@@ -884,6 +887,7 @@ namespace DorleRa.DB.Electrical
 			{
 				m_dThrowDistance = value;
 				m_dThrowDistanceSet = true;
+				m_dThrowDistanceNil = false;
 			}
 		}
 		
@@ -899,6 +903,7 @@ namespace DorleRa.DB.Electrical
 			{
 				m_sIlluminanceCategory = value;
 				m_sIlluminanceCategorySet = true;
+				m_sIlluminanceCategoryNil = false;
 			}
 		}
 		
@@ -913,6 +918,7 @@ namespace DorleRa.DB.Electrical
 			{
 				m_dLightingPowerDensity = value;
 				m_dLightingPowerDensitySet = true;
+				m_dLightingPowerDensityNil = false;
 			}
 		}
 		
@@ -927,6 +933,7 @@ namespace DorleRa.DB.Electrical
 			{
 				m_dLabelX = value;
 				m_dLabelXSet = true;
+				m_dLabelXNil = false;
 			}
 		}
 		
@@ -941,6 +948,7 @@ namespace DorleRa.DB.Electrical
 			{
 				m_dLabelY = value;
 				m_dLabelYSet = true;
+				m_dLabelYNil = false;
 			}
 		}
 		
@@ -955,6 +963,7 @@ namespace DorleRa.DB.Electrical
 			{
 				m_dLeaderEndX = value;
 				m_dLeaderEndXSet = true;
+				m_dLeaderEndXNil = false;
 			}
 		}
 		
@@ -969,6 +978,7 @@ namespace DorleRa.DB.Electrical
 			{
 				m_dLeaderEndY = value;
 				m_dLeaderEndYSet = true;
+				m_dLeaderEndYNil = false;
 			}
 		}
 		
@@ -983,6 +993,7 @@ namespace DorleRa.DB.Electrical
 			{
 				m_dLeaderKinkX = value;
 				m_dLeaderKinkXSet = true;
+				m_dLeaderKinkXNil = false;
 			}
 		}
 		
@@ -997,6 +1008,7 @@ namespace DorleRa.DB.Electrical
 			{
 				m_dLeaderKinkY = value;
 				m_dLeaderKinkYSet = true;
+				m_dLeaderKinkYNil = false;
 			}
 		}
 							
@@ -1076,72 +1088,72 @@ namespace DorleRa.DB.Electrical
 		}
 		public bool ixRoomL_IsNil()
 		{
-			return !m_ixRoomLNil;
+			return m_ixRoomLNil;
 		}				
 
 		public bool dArea_IsNil()
 		{
-			return !m_dAreaNil;
+			return m_dAreaNil;
 		}				
 
 		public bool dLength_IsNil()
 		{
-			return !m_dLengthNil;
+			return m_dLengthNil;
 		}				
 
 		public bool dHeight_IsNil()
 		{
-			return !m_dHeightNil;
+			return m_dHeightNil;
 		}				
 
 		public bool dMountingHeight_IsNil()
 		{
-			return !m_dMountingHeightNil;
+			return m_dMountingHeightNil;
 		}				
 
 		public bool dThrowDistance_IsNil()
 		{
-			return !m_dThrowDistanceNil;
+			return m_dThrowDistanceNil;
 		}				
 
 		public bool sIlluminanceCategory_IsNil()
 		{
-			return !m_sIlluminanceCategoryNil;
+			return m_sIlluminanceCategoryNil;
 		}				
 
 		public bool dLightingPowerDensity_IsNil()
 		{
-			return !m_dLightingPowerDensityNil;
+			return m_dLightingPowerDensityNil;
 		}				
 
 		public bool dLabelX_IsNil()
 		{
-			return !m_dLabelXNil;
+			return m_dLabelXNil;
 		}				
 
 		public bool dLabelY_IsNil()
 		{
-			return !m_dLabelYNil;
+			return m_dLabelYNil;
 		}				
 
 		public bool dLeaderEndX_IsNil()
 		{
-			return !m_dLeaderEndXNil;
+			return m_dLeaderEndXNil;
 		}				
 
 		public bool dLeaderEndY_IsNil()
 		{
-			return !m_dLeaderEndYNil;
+			return m_dLeaderEndYNil;
 		}				
 
 		public bool dLeaderKinkX_IsNil()
 		{
-			return !m_dLeaderKinkXNil;
+			return m_dLeaderKinkXNil;
 		}				
 
 		public bool dLeaderKinkY_IsNil()
 		{
-			return !m_dLeaderKinkYNil;
+			return m_dLeaderKinkYNil;
 		}				
 		#endregion Properties
 	}

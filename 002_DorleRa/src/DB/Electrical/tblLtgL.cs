@@ -659,8 +659,7 @@ namespace DorleRa.DB.Electrical
                     else if (fieldName == "ixRoomL")
                     {
                         // A database null sets the Nil flag and zeroes the value. A real value
-                        // clears the flag. This is the only place where a Nil flag becomes false
-                        // again.
+                        // clears the flag, as assigning the property does.
                         if (recordData[i + 1] == System.DBNull.Value)
                         {
                             m_ixRoomLNil = true;
@@ -963,9 +962,8 @@ namespace DorleRa.DB.Electrical
                 }
                 return m_ixRoomL;
             }
-            // Assigning a value does not clear the Nil flag. Only a load from the database clears
-            // it.
-            set { m_ixRoomL = value; m_ixRoomLSet = true; }
+            // Assigning a value clears the Nil flag, as a load of a value from the database does.
+            set { m_ixRoomL = value; m_ixRoomLSet = true; m_ixRoomLNil = false; }
         }
         public int ixCircuit1
         {
@@ -976,7 +974,7 @@ namespace DorleRa.DB.Electrical
                 }
                 return m_ixCircuit1;
             }
-            set { m_ixCircuit1 = value; m_ixCircuit1Set = true; }
+            set { m_ixCircuit1 = value; m_ixCircuit1Set = true; m_ixCircuit1Nil = false; }
         }
         public int ixCircuit2
         {
@@ -987,7 +985,7 @@ namespace DorleRa.DB.Electrical
                 }
                 return m_ixCircuit2;
             }
-            set { m_ixCircuit2 = value; m_ixCircuit2Set = true; }
+            set { m_ixCircuit2 = value; m_ixCircuit2Set = true; m_ixCircuit2Nil = false; }
         }
         public int ixCircuit3
         {
@@ -998,7 +996,7 @@ namespace DorleRa.DB.Electrical
                 }
                 return m_ixCircuit3;
             }
-            set { m_ixCircuit3 = value; m_ixCircuit3Set = true; }
+            set { m_ixCircuit3 = value; m_ixCircuit3Set = true; m_ixCircuit3Nil = false; }
         }
         public int ixSwitchGroup1
         {
@@ -1009,7 +1007,7 @@ namespace DorleRa.DB.Electrical
                 }
                 return m_ixSwitchGroup1;
             }
-            set { m_ixSwitchGroup1 = value; m_ixSwitchGroup1Set = true; }
+            set { m_ixSwitchGroup1 = value; m_ixSwitchGroup1Set = true; m_ixSwitchGroup1Nil = false; }
         }
         public int ixSwitchGroup2
         {
@@ -1020,7 +1018,7 @@ namespace DorleRa.DB.Electrical
                 }
                 return m_ixSwitchGroup2;
             }
-            set { m_ixSwitchGroup2 = value; m_ixSwitchGroup2Set = true; }
+            set { m_ixSwitchGroup2 = value; m_ixSwitchGroup2Set = true; m_ixSwitchGroup2Nil = false; }
         }
         public int ixSwitchGroup3
         {
@@ -1031,7 +1029,7 @@ namespace DorleRa.DB.Electrical
                 }
                 return m_ixSwitchGroup3;
             }
-            set { m_ixSwitchGroup3 = value; m_ixSwitchGroup3Set = true; }
+            set { m_ixSwitchGroup3 = value; m_ixSwitchGroup3Set = true; m_ixSwitchGroup3Nil = false; }
         }
         public int iCircuitPhase1
         {
@@ -1057,7 +1055,7 @@ namespace DorleRa.DB.Electrical
                 }
                 return m_ixJbox;
             }
-            set { m_ixJbox = value; m_ixJboxSet = true; }
+            set { m_ixJbox = value; m_ixJboxSet = true; m_ixJboxNil = false; }
         }
         public int ixLayerSystem
         {
@@ -1073,7 +1071,7 @@ namespace DorleRa.DB.Electrical
                 }
                 return m_ixLtgGroup;
             }
-            set { m_ixLtgGroup = value; m_ixLtgGroupSet = true; }
+            set { m_ixLtgGroup = value; m_ixLtgGroupSet = true; m_ixLtgGroupNil = false; }
         }
         public double dX
         {
@@ -1122,7 +1120,7 @@ namespace DorleRa.DB.Electrical
                 }
                 return m_TILT;
             }
-            set { m_TILT = value; m_TILTSet = true; }
+            set { m_TILT = value; m_TILTSet = true; m_TILTNil = false; }
         }
         public double ROLL
         {
@@ -1133,7 +1131,7 @@ namespace DorleRa.DB.Electrical
                 }
                 return m_ROLL;
             }
-            set { m_ROLL = value; m_ROLLSet = true; }
+            set { m_ROLL = value; m_ROLLSet = true; m_ROLLNil = false; }
         }
         /// <summary>
         /// A short, matching the type that TransferData accepts for this column.
@@ -1147,7 +1145,7 @@ namespace DorleRa.DB.Electrical
                 }
                 return m_iExempt;
             }
-            set { m_iExempt = value; m_iExemptSet = true; }
+            set { m_iExempt = value; m_iExemptSet = true; m_iExemptNil = false; }
         }
         public bool bIsEgress
         {
@@ -1228,51 +1226,51 @@ namespace DorleRa.DB.Electrical
         }
         public bool ixRoomL_IsNil()
         {
-            return !m_ixRoomLNil;
+            return m_ixRoomLNil;
         }
         public bool ixCircuit1_IsNil()
         {
-            return !m_ixCircuit1Nil;
+            return m_ixCircuit1Nil;
         }
         public bool ixCircuit2_IsNil()
         {
-            return !m_ixCircuit2Nil;
+            return m_ixCircuit2Nil;
         }
         public bool ixCircuit3_IsNil()
         {
-            return !m_ixCircuit3Nil;
+            return m_ixCircuit3Nil;
         }
         public bool ixSwitchGroup1_IsNil()
         {
-            return !m_ixSwitchGroup1Nil;
+            return m_ixSwitchGroup1Nil;
         }
         public bool ixSwitchGroup2_IsNil()
         {
-            return !m_ixSwitchGroup2Nil;
+            return m_ixSwitchGroup2Nil;
         }
         public bool ixSwitchGroup3_IsNil()
         {
-            return !m_ixSwitchGroup3Nil;
+            return m_ixSwitchGroup3Nil;
         }
         public bool ixJbox_IsNil()
         {
-            return !m_ixJboxNil;
+            return m_ixJboxNil;
         }
         public bool ixLtgGroup_IsNil()
         {
-            return !m_ixLtgGroupNil;
+            return m_ixLtgGroupNil;
         }
         public bool TILT_IsNil()
         {
-            return !m_TILTNil;
+            return m_TILTNil;
         }
         public bool ROLL_IsNil()
         {
-            return !m_ROLLNil;
+            return m_ROLLNil;
         }
         public bool iExempt_IsNil()
         {
-            return !m_iExemptNil;
+            return m_iExemptNil;
         }
     }
 }

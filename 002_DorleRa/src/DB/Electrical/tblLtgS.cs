@@ -32,7 +32,7 @@ namespace DorleRa.DB.Electrical
         /// <summary>
         /// Nil flags record that the column held a database null, or that the caller asked to write
         /// null. They are not reset by clearAllFields, so they keep their state across writes and
-        /// loads until TransferData sees a value for that column.
+        /// loads until TransferData sees a value for that column or the property is assigned.
         /// </summary>
         private bool m_EGRESS_LUM_LAMP1Nil;
         private double m_LMP_DEPR1;
@@ -1287,12 +1287,13 @@ namespace DorleRa.DB.Electrical
                 }
                 return 0;
             }
-            // Assigning a value marks the column for writing. It does not change the Nil flag, so
-            // a column still flagged Nil is written as null on the next AddNew or Edit.
+            // Assigning a value marks the column for writing and clears the Nil flag, so the value
+            // is written on the next AddNew or Edit.
             set
             {
                 m_EGRESS_LUM_LAMP1 = value;
                 m_EGRESS_LUM_LAMP1Set = true;
+                m_EGRESS_LUM_LAMP1Nil = false;
             }
         }
 
@@ -1363,6 +1364,7 @@ namespace DorleRa.DB.Electrical
             {
                 m_LOAD_DES2 = value;
                 m_LOAD_DES2Set = true;
+                m_LOAD_DES2Nil = false;
             }
         }
 
@@ -1384,6 +1386,7 @@ namespace DorleRa.DB.Electrical
             {
                 m_KVA2 = value;
                 m_KVA2Set = true;
+                m_KVA2Nil = false;
             }
         }
 
@@ -1401,6 +1404,7 @@ namespace DorleRa.DB.Electrical
             {
                 m_sLamp2 = value;
                 m_sLamp2Set = true;
+                m_sLamp2Nil = false;
             }
         }
 
@@ -1418,6 +1422,7 @@ namespace DorleRa.DB.Electrical
             {
                 m_LUM_LAMP2 = value;
                 m_LUM_LAMP2Set = true;
+                m_LUM_LAMP2Nil = false;
             }
         }
 
@@ -1435,6 +1440,7 @@ namespace DorleRa.DB.Electrical
             {
                 m_EGRESS_LUM_LAMP2 = value;
                 m_EGRESS_LUM_LAMP2Set = true;
+                m_EGRESS_LUM_LAMP2Nil = false;
             }
         }
 
@@ -1452,6 +1458,7 @@ namespace DorleRa.DB.Electrical
             {
                 m_LMP_DEPR2 = value;
                 m_LMP_DEPR2Set = true;
+                m_LMP_DEPR2Nil = false;
             }
         }
 
@@ -1469,6 +1476,7 @@ namespace DorleRa.DB.Electrical
             {
                 m_NO_LAMP2 = value;
                 m_NO_LAMP2Set = true;
+                m_NO_LAMP2Nil = false;
             }
         }
 
@@ -1486,6 +1494,7 @@ namespace DorleRa.DB.Electrical
             {
                 m_BALLAST2 = value;
                 m_BALLAST2Set = true;
+                m_BALLAST2Nil = false;
             }
         }
 
@@ -1503,6 +1512,7 @@ namespace DorleRa.DB.Electrical
             {
                 m_WATTS_LAMP2 = value;
                 m_WATTS_LAMP2Set = true;
+                m_WATTS_LAMP2Nil = false;
             }
         }
 
@@ -1520,6 +1530,7 @@ namespace DorleRa.DB.Electrical
             {
                 m_LOAD_DES3 = value;
                 m_LOAD_DES3Set = true;
+                m_LOAD_DES3Nil = false;
             }
         }
 
@@ -1537,6 +1548,7 @@ namespace DorleRa.DB.Electrical
             {
                 m_KVA3 = value;
                 m_KVA3Set = true;
+                m_KVA3Nil = false;
             }
         }
 
@@ -1554,6 +1566,7 @@ namespace DorleRa.DB.Electrical
             {
                 m_sLamp3 = value;
                 m_sLamp3Set = true;
+                m_sLamp3Nil = false;
             }
         }
 
@@ -1571,6 +1584,7 @@ namespace DorleRa.DB.Electrical
             {
                 m_LUM_LAMP3 = value;
                 m_LUM_LAMP3Set = true;
+                m_LUM_LAMP3Nil = false;
             }
         }
 
@@ -1588,6 +1602,7 @@ namespace DorleRa.DB.Electrical
             {
                 m_EGRESS_LUM_LAMP3 = value;
                 m_EGRESS_LUM_LAMP3Set = true;
+                m_EGRESS_LUM_LAMP3Nil = false;
             }
         }
 
@@ -1605,6 +1620,7 @@ namespace DorleRa.DB.Electrical
             {
                 m_LMP_DEPR3 = value;
                 m_LMP_DEPR3Set = true;
+                m_LMP_DEPR3Nil = false;
             }
         }
 
@@ -1622,6 +1638,7 @@ namespace DorleRa.DB.Electrical
             {
                 m_NO_LAMP3 = value;
                 m_NO_LAMP3Set = true;
+                m_NO_LAMP3Nil = false;
             }
         }
 
@@ -1639,6 +1656,7 @@ namespace DorleRa.DB.Electrical
             {
                 m_BALLAST3 = value;
                 m_BALLAST3Set = true;
+                m_BALLAST3Nil = false;
             }
         }
 
@@ -1656,6 +1674,7 @@ namespace DorleRa.DB.Electrical
             {
                 m_WATTS_LAMP3 = value;
                 m_WATTS_LAMP3Set = true;
+                m_WATTS_LAMP3Nil = false;
             }
         }
 
@@ -1727,6 +1746,7 @@ namespace DorleRa.DB.Electrical
             {
                 m_dDefaultElev = value;
                 m_dDefaultElevSet = true;
+                m_dDefaultElevNil = false;
             }
         }
 
@@ -1744,6 +1764,7 @@ namespace DorleRa.DB.Electrical
             {
                 m_dEnergyWatts = value;
                 m_dEnergyWattsSet = true;
+                m_dEnergyWattsNil = false;
             }
         }
 
@@ -1899,107 +1920,107 @@ namespace DorleRa.DB.Electrical
 
         public bool EGRESS_LUM_LAMP1_IsNil()
         {
-            return !m_EGRESS_LUM_LAMP1Nil;
+            return m_EGRESS_LUM_LAMP1Nil;
         }
 
         public bool LOAD_DES2_IsNil()
         {
-            return !m_LOAD_DES2Nil;
+            return m_LOAD_DES2Nil;
         }
 
         public bool KVA2_IsNil()
         {
-            return !m_KVA2Nil;
+            return m_KVA2Nil;
         }
 
         public bool sLamp2_IsNil()
         {
-            return !m_sLamp2Nil;
+            return m_sLamp2Nil;
         }
 
         public bool LUM_LAMP2_IsNil()
         {
-            return !m_LUM_LAMP2Nil;
+            return m_LUM_LAMP2Nil;
         }
 
         public bool EGRESS_LUM_LAMP2_IsNil()
         {
-            return !m_EGRESS_LUM_LAMP2Nil;
+            return m_EGRESS_LUM_LAMP2Nil;
         }
 
         public bool LMP_DEPR2_IsNil()
         {
-            return !m_LMP_DEPR2Nil;
+            return m_LMP_DEPR2Nil;
         }
 
         public bool NO_LAMP2_IsNil()
         {
-            return !m_NO_LAMP2Nil;
+            return m_NO_LAMP2Nil;
         }
 
         public bool BALLAST2_IsNil()
         {
-            return !m_BALLAST2Nil;
+            return m_BALLAST2Nil;
         }
 
         public bool WATTS_LAMP2_IsNil()
         {
-            return !m_WATTS_LAMP2Nil;
+            return m_WATTS_LAMP2Nil;
         }
 
         public bool LOAD_DES3_IsNil()
         {
-            return !m_LOAD_DES3Nil;
+            return m_LOAD_DES3Nil;
         }
 
         public bool KVA3_IsNil()
         {
-            return !m_KVA3Nil;
+            return m_KVA3Nil;
         }
 
         public bool sLamp3_IsNil()
         {
-            return !m_sLamp3Nil;
+            return m_sLamp3Nil;
         }
 
         public bool LUM_LAMP3_IsNil()
         {
-            return !m_LUM_LAMP3Nil;
+            return m_LUM_LAMP3Nil;
         }
 
         public bool EGRESS_LUM_LAMP3_IsNil()
         {
-            return !m_EGRESS_LUM_LAMP3Nil;
+            return m_EGRESS_LUM_LAMP3Nil;
         }
 
         public bool LMP_DEPR3_IsNil()
         {
-            return !m_LMP_DEPR3Nil;
+            return m_LMP_DEPR3Nil;
         }
 
         public bool NO_LAMP3_IsNil()
         {
-            return !m_NO_LAMP3Nil;
+            return m_NO_LAMP3Nil;
         }
 
         public bool BALLAST3_IsNil()
         {
-            return !m_BALLAST3Nil;
+            return m_BALLAST3Nil;
         }
 
         public bool WATTS_LAMP3_IsNil()
         {
-            return !m_WATTS_LAMP3Nil;
+            return m_WATTS_LAMP3Nil;
         }
 
         public bool dDefaultElev_IsNil()
         {
-            return !m_dDefaultElevNil;
+            return m_dDefaultElevNil;
         }
 
         public bool dEnergyWatts_IsNil()
         {
-            return !m_dEnergyWattsNil;
+            return m_dEnergyWattsNil;
         }
     }
 }

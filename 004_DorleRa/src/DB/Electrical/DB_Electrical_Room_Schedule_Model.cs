@@ -38,8 +38,7 @@ namespace DorleRa.DB.Electrical
         { }
 
         /// <summary>
-        /// Copies from a table object that is already positioned. Fields not copied here keep the
-        /// defaults above.
+        /// Copies from a table object that is already positioned.
         /// </summary>
         public RoomSModel(tblRoomS infoRoomS) : this()
         {
@@ -49,9 +48,13 @@ namespace DorleRa.DB.Electrical
             this.FootCandles            = infoRoomS.dFootCandles;
             this.CeilingReflection      = infoRoomS.dCeilingReflection;
             this.WallReflection         = infoRoomS.dWallReflection;
+            this.FloorReflection        = infoRoomS.dFloorReflection;
+            this.DirtDepreciation       = infoRoomS.dDirtDepreciation;
             this.LightingPowerDensity   = infoRoomS.dLightingPowerDensity;
             this.WorkspaceHeight        = infoRoomS.dWorkspaceHeight;
             this.IlluminanceCategory    = infoRoomS.sIlluminanceCategory;
+            this.IxHVACRoomS            = infoRoomS.ixHVACRoomS;
+            this.IxPlumbRoomS           = infoRoomS.ixPlumbRoomS;
         }
 
         /// <summary>
@@ -428,7 +431,7 @@ namespace DorleRa.DB.Electrical
         public string sDesignNote   //  : + Will appear on drawings as note. Schedule 16460: Lighting and Signal Systems Design Notes/Summary
         {
             get { if (!m_sDesignNoteNil) { return m_sDesignNote; } else { return ""; } }
-            set { m_sDesignNote = value; m_sDesignNoteSet = true; }
+            set { m_sDesignNote = value; m_sDesignNoteSet = true; m_sDesignNoteNil = false; }
         }
 
         public double dFootCandles   //  : + Required footcandles. Schedule Lighting
@@ -485,18 +488,18 @@ namespace DorleRa.DB.Electrical
         public int ixHVACRoomS   //  : + ixHVACRoomS, HVACRoomS record in the HVAC table for this room. NIL if not used.
         {
             get { if (!m_ixHVACRoomSNil) { return m_ixHVACRoomS; } else { return 0; } }
-            set { m_ixHVACRoomS = value; m_ixHVACRoomSSet = true; }
+            set { m_ixHVACRoomS = value; m_ixHVACRoomSSet = true; m_ixHVACRoomSNil = false; }
         }
 
         public int ixPlumbRoomS   //  : + ixPlumbRoomS, PlumbRoomS record in the PlumbRoomS table for this room. NIL if not used.
         {
             get { if (!m_ixPlumbRoomSNil) { return m_ixPlumbRoomS; } else { return 0; } }
-            set { m_ixPlumbRoomS = value; m_ixPlumbRoomSSet = true; }
+            set { m_ixPlumbRoomS = value; m_ixPlumbRoomSSet = true; m_ixPlumbRoomSNil = false; }
         }
 
         /// <summary>
         /// Marks the column to be written as null on the next AddNew or Edit. The nil flag stays
-        /// set until a load reads a non-null value.
+        /// set until a load reads a non-null value or the property is assigned.
         /// </summary>
         public void sDesignNote_SetNil()
         {
@@ -518,27 +521,27 @@ namespace DorleRa.DB.Electrical
 
         public bool sDesignNote_IsNil()
         {
-            return !m_sDesignNoteNil;
+            return m_sDesignNoteNil;
         }
 
         public bool ixHVACRoomS_IsNil()
         {
-            return !m_ixHVACRoomSNil;
+            return m_ixHVACRoomSNil;
         }
 
         public bool ixPlumbRoomS_IsNil()
         {
-            return !m_ixPlumbRoomSNil;
+            return m_ixPlumbRoomSNil;
         }
 
         public bool ixMasterDatabase_IsNil()
         {
-            return !m_ixMasterDatabaseNil;
+            return m_ixMasterDatabaseNil;
         }
 
         public bool iMasterDatabaseIndex_IsNil()
         {
-            return !m_iMasterDatabaseIndexNil;
+            return m_iMasterDatabaseIndexNil;
         }
     }
 }
