@@ -23,6 +23,7 @@ namespace DorleRa.Tests
             var xml = new XmlHelper(_files.CxlPath);
             Assert.True(xml.IsLoaded);
             Assert.Equal("ACTIVITY", xml.GetElementByName("bldgUseType").Value);
+            Assert.Equal("ACTIVITY", xml.GetElementsByNameAndXpath("bldgUseType").Value);
             Assert.True(xml.SetElementByName("exteriorLightingZone", "3"));
             Assert.Equal("3", xml.GetElementValueByName("lighting", "exteriorLightingZone"));
             Assert.False(xml.SetElementByName("noSuchElement", "3"));
@@ -42,6 +43,18 @@ namespace DorleRa.Tests
             var uses = reloaded.GetElementByName("activityUses").Elements()
                 .Select(e => reloaded.GetElementValueByName(e, "areaDescription") + "=" + reloaded.GetElementValueByName(e, "key"));
             Assert.Equal(new[] { "101=3", "102=2" }, uses);
+        }
+
+        [Fact]
+        public void UpsertElementFindsANestedKeyInTheDocumentsNamespace()
+        {
+            var xml = new XmlHelper(_files.CxlPath);
+            XNamespace ns = xml.DefaultNamespace;
+            var lot = new XElement(ns + "exteriorUse", new XElement(ns + "exteriorLightingSpace", new XElement(ns + "description", "North Lot")));
+
+            Assert.True(xml.UpsertElement("exteriorUses", lot, "description", "exteriorLightingSpace"));
+            Assert.True(xml.UpsertElement("exteriorUses", new XElement(lot), "description", "exteriorLightingSpace"));
+            Assert.Single(xml.GetElementByName("exteriorUses").Elements());
         }
 
         private static XElement Use(string areaDescription, string key)

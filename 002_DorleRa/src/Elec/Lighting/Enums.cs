@@ -138,7 +138,7 @@ namespace DorleRa.Elec.Lighting
     {
         //DO's Building Activities, Activity Description
         [Description("Automotive: Vehicular Maintenance Area")]
-        ACTIVITY_BANK_ACTIVITY,	
+        ACTIVITY_AUTO_REPAIR,	
         /// <summary>
         /// This enum shares many member names with ActivityType2012, but the numbers differ because
         /// each is numbered by its own position. Converting between the two must go by name, never

@@ -165,13 +165,12 @@ namespace DorleRa.Utilities.Xml
 
         public XElement GetElementsByNameAndXpath(string elementName)
         {
-            // The namespace URI, not a prefix, goes before the colon here, and the path ends in
-            // "/".
+            // The default namespace is reached through the "ns" prefix bound in LoadXml.
             string nsXPath = DefaultNamespace != null 
-                ? string.Format(@"//{0}:{1}/", DefaultNamespace.NamespaceName, elementName) 
-                : string.Format(@"//{0}/", elementName);
+                ? string.Format(@"//ns:{0}", elementName) 
+                : string.Format(@"//{0}", elementName);
 
-            XElement resElement = XmlDoc.XPathSelectElement(nsXPath);
+            XElement resElement = XmlDoc.XPathSelectElement(nsXPath, NamespaceManager);
            
             return resElement;
         }
@@ -590,9 +589,9 @@ namespace DorleRa.Utilities.Xml
                 //Find the "Key Element" value in new element to be added/replaced.
                 if (string.IsNullOrEmpty(nestedElementName))
                 {
-                    // Keys are looked up in no namespace, unlike the one-argument overload, which
-                    // matches by local name; elements in the default namespace are never found.
-                    XElement xKeyElement = newElement.Element(XNamespace.None + keyElementName);
+                    // Keys are matched by local name, like the one-argument overload, so they are
+                    // found in the default namespace or in none.
+                    XElement xKeyElement = ElementIgnoreNamespace(newElement, keyElementName);
                     if (xKeyElement != null)
                     {
                         keyElementValue = xKeyElement.Value;
@@ -600,10 +599,10 @@ namespace DorleRa.Utilities.Xml
                 }
                 else
                 {
-                    XElement xNestedElement = newElement.Element(XNamespace.None + nestedElementName);
+                    XElement xNestedElement = ElementIgnoreNamespace(newElement, nestedElementName);
                     // If the nested element exists but lacks the key child, .Value throws a
                     // NullReferenceException, handled by the catch below.
-                    keyElementValue = xNestedElement != null ? xNestedElement.Element(XNamespace.None + keyElementName).Value : null;
+                    keyElementValue = xNestedElement != null ? ElementIgnoreNamespace(xNestedElement, keyElementName).Value : null;
                 }
 
                 // An empty key is refused, so keyless elements are never inserted.
@@ -615,8 +614,8 @@ namespace DorleRa.Utilities.Xml
                 //Find the element we need to either update or insert.
                 XElement xExsitingElements = xParentElement.Elements().Where(e => e.Name.LocalName == newElement.Name.LocalName).FirstOrDefault(e =>
                 {
-                    XElement elem = string.IsNullOrEmpty(nestedElementName) ? e : e.Element(XNamespace.None + nestedElementName);
-                    XElement keyElem = elem != null ? elem.Element(XNamespace.None + keyElementName) : null;
+                    XElement elem = string.IsNullOrEmpty(nestedElementName) ? e : ElementIgnoreNamespace(e, nestedElementName);
+                    XElement keyElem = elem != null ? ElementIgnoreNamespace(elem, keyElementName) : null;
                     return keyElem != null && keyElem.Value == keyElementValue;
                 });
 

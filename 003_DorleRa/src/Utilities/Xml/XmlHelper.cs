@@ -169,15 +169,14 @@ namespace DorleRa.Utilities.Xml
             string xPath;
             if (DefaultNamespace != null)
             {
-                // This builds the prefix from the namespace URI itself and ends with a slash, so
-                // the expression does not use the "ns" mapping that other queries rely on.
-                xPath = string.Format("//{0}:{1}/", DefaultNamespace.NamespaceName, elementName);
+                // Uses the "ns" mapping that LoadXml registers, like the other queries.
+                xPath = string.Format("//ns:{0}", elementName);
             }
             else
             {
-                xPath = string.Format("//{0}/", elementName);
+                xPath = string.Format("//{0}", elementName);
             }
-            return XmlDoc.XPathSelectElement(xPath);
+            return XmlDoc.XPathSelectElement(xPath, NamespaceManager);
         }
 
         public XElement GetElementByChildValue(string parentElementName, string childElementName, string childElementValue)
@@ -586,9 +585,9 @@ namespace DorleRa.Utilities.Xml
                 string keyElementValue = "";
                 if (string.IsNullOrEmpty(nestedElementName))
                 {
-                    // These lookups use the empty namespace, so under a default namespace key
-                    // elements in it are not found and the call returns false.
-                    XElement keyElement = newElement.Element(XNamespace.None + keyElementName);
+                    // These lookups match by local name, so key elements are found in the default
+                    // namespace or in none.
+                    XElement keyElement = ElementIgnoreNamespace(newElement, keyElementName);
                     if (keyElement != null)
                     {
                         keyElementValue = keyElement.Value;
@@ -596,10 +595,10 @@ namespace DorleRa.Utilities.Xml
                 }
                 else
                 {
-                    XElement nestedElement = newElement.Element(XNamespace.None + nestedElementName);
+                    XElement nestedElement = ElementIgnoreNamespace(newElement, nestedElementName);
                     // Throws when the nested element lacks the key child; the exception goes to
                     // HandleException and the call returns false.
-                    keyElementValue = (nestedElement != null) ? nestedElement.Element(XNamespace.None + keyElementName).Value : null;
+                    keyElementValue = (nestedElement != null) ? ElementIgnoreNamespace(nestedElement, keyElementName).Value : null;
 
                 }
                 // An empty key value is rejected, so elements cannot be matched on an empty key.
@@ -612,8 +611,8 @@ namespace DorleRa.Utilities.Xml
 
                 XElement existingElement = parentElement.Elements().Where(e => e.Name.LocalName == newElement.Name.LocalName).FirstOrDefault(e =>
                 {
-                    XElement thisElement = string.IsNullOrEmpty(nestedElementName) ? e : e.Element(XNamespace.None + nestedElementName);
-                    XElement keyElement = (thisElement != null) ? (thisElement.Element(XNamespace.None + keyElementName)) : null;
+                    XElement thisElement = string.IsNullOrEmpty(nestedElementName) ? e : ElementIgnoreNamespace(e, nestedElementName);
+                    XElement keyElement = (thisElement != null) ? (ElementIgnoreNamespace(thisElement, keyElementName)) : null;
                     return keyElement != null && keyElement.Value == keyElementValue;
                 });
 
