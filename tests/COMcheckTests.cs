@@ -114,6 +114,23 @@ namespace DorleRa.Tests
         }
 
         [Fact]
+        public void AFixtureTypeOfAnUnlistedKindIsExportedAsLed()
+        {
+            var db = new DBConnection();
+            db.Open(_files.DatabasePath, false, false);
+            var fixtureType = new tblLtgS(db);
+            Assert.True(fixtureType.Seek(3));
+            fixtureType.sFixtureType = "OLED";
+            fixtureType.Edit();
+            db.Close();
+
+            var fixture = Named(Use(ExportAndLoad(), "activityUse", "102"), "fixture").Single();
+
+            Assert.Equal("LED", (string)fixture.Element("lightingType"));
+            Assert.Equal("LED", (string)fixture.Element("fixtureType"));
+        }
+
+        [Fact]
         public void WholeBuildingUseTypeWritesWholeBuildingUses()
         {
             SetCxlElement("bldgUseType", "WHOLE_BLDG");

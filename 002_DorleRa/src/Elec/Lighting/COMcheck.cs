@@ -276,6 +276,9 @@ namespace DorleRa.Elec.Lighting
                     errMsg += "\n\n" + comcheck.StepDescription;
                 }
                 MessageBox.Show(errMsg, "DorleRa Electrical");
+            } finally {
+                // Closes the database on every path; a second Dispose does nothing.
+                if (comcheck != null) comcheck.Dispose();
             }
             return false;
         }
@@ -721,7 +724,7 @@ namespace DorleRa.Elec.Lighting
             if (f == 0) {
                 return ((int)value).ToString();
             } else {
-                return value.ToString("0.00");
+                return value.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture);
             }
         }
         private LightingType GetLightingType(string lightingTypeString){
@@ -832,9 +835,9 @@ namespace DorleRa.Elec.Lighting
             string fixtureType = "";
             // The lookup uses the raw schedule FixtureType, not the mapped LightingType. A
             // TRACK_LIGHTING schedule therefore gets lightingType LED but fixtureType "Track
-            // Lighting".
+            // Lighting". An unknown FixtureType takes the text of the mapped LightingType.
             FixtureTypeConvert.TryGetValue(ltgSModel.FixtureType, out fixtureType);
-            fixture.FixtureType = fixtureType;
+            fixture.FixtureType = fixtureType ?? FixtureTypeConvert[lightingType.ToString()];
 
             // lampType
             fixture.LampType = GetLampTypeOther(lightingType);
@@ -914,7 +917,7 @@ namespace DorleRa.Elec.Lighting
 
         private bool IsFixtureFlour(Fixture fixture)
         {
-            return fixture.LightingType.IndexOf("FLOUR", StringComparison.OrdinalIgnoreCase) >= 0;
+            return fixture.LightingType.IndexOf("FLUOR", StringComparison.OrdinalIgnoreCase) >= 0;
         }
 
         private XElement GetExteriorUseElement(string areaDescription) {
@@ -953,7 +956,7 @@ namespace DorleRa.Elec.Lighting
                                 new XElement("powerDensity", powerDensity),
                                 new XElement("useQuantity", StrFormatDouble(useQuantity)),
                                 new XElement("quantityUnits", quantityUnits),
-                                new XElement("isTradable", true)
+                                new XElement("isTradable", isTradable)
                             );
             }
             if (element != null) {                 

@@ -41,6 +41,7 @@ namespace DorleRa.Elec.Lighting
             DatabaseFilePath = dbFilePath;
             XmlFilePath = cxlFilePath;
             XmlFileHelper = new XmlHelper(XmlFilePath);
+            if (IsXmlLoaded) ActiveUseKey = GetHighestActivityUseKeyValue() + 1;
             OpenDatabase();
         }
 
@@ -125,7 +126,8 @@ namespace DorleRa.Elec.Lighting
             var rbI = new ResultBufferIterator(rbArgs);
             if (rbI.GetNext(out string dbFilePath) && rbI.GetNext(out string xmlFilePath))
             {
-                var comcheck = new COMcheck(dbFilePath, xmlFilePath);
+                // The using disposes the object on every path, also when the export throws.
+                using (var comcheck = new COMcheck(dbFilePath, xmlFilePath))
                 if (comcheck.IsXmlLoaded && comcheck.ExportToXml())
                 {
                     comcheck.Dispose();
@@ -429,18 +431,19 @@ namespace DorleRa.Elec.Lighting
         #region Xml Methods
 
         /// <summary>
-        /// Keys that are not numbers count as 0 when the highest key is taken.
+        /// Keys that are not numbers count as 0 when the highest key is taken; -1 when there are none.
         /// </summary>
         private int GetHighestActivityUseKeyValue()
         {
-            var activityUseKeys = XmlFileHelper.GetElementsByXPath("/lighting/activityUses/activityUse/key");
+            var activityUseKeys = XmlFileHelper.GetElementsByXPath("//*[local-name()='activityUse']/*[local-name()='key']");
             int value = 0;
-            var key = activityUseKeys.Max(element => int.TryParse(element.Value, out value) ? value : 0);
+            var key = activityUseKeys.Select(element => int.TryParse(element.Value, out value) ? value : 0).DefaultIfEmpty(-1).Max();
             return key;
         }
 
         /// <summary>
-        /// Hands out the current value and then increments it, so the first key is 0. Interior uses
+        /// Hands out the current value and then increments it, so the first key follows the highest
+        /// activity use key already in the file, or is 0 when there is none. Interior uses
         /// are exported before exterior uses, so they share one sequence in that order. A key is
         /// used up on every call, even when an existing node keeps its own key.
         /// </summary>
@@ -793,12 +796,12 @@ namespace DorleRa.Elec.Lighting
 
         /// <summary>
         /// Whole values print with no decimals and others with two, so 12.0 gives "12" and 12.5
-        /// gives "12.50". Formatting uses the current culture, so the decimal separator can differ
-        /// between machines.
+        /// gives "12.50". Formatting uses the invariant culture, so the decimal separator is always
+        /// a point.
         /// </summary>
         private string StrFormatDouble(double value)
         {
-            return value % 1 == 0 ? ((int)value).ToString() : value.ToString("0.00");
+            return value % 1 == 0 ? ((int)value).ToString() : value.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture);
         }
 
         /// <summary>
@@ -912,7 +915,7 @@ namespace DorleRa.Elec.Lighting
 
                 string fixtureTypeStr = "";
                 FixtureTypeConvert.TryGetValue(ltgSModel.FixtureType, out fixtureTypeStr);
-                fixture.FixtureType = fixtureTypeStr;
+                fixture.FixtureType = fixtureTypeStr ?? FixtureTypeConvert[lightingType.ToString()];
 
                 fixture.LampType = GetLampTypeOther(lightingType);
                 fixture.Ballast = GetBallastFromLtgS(ltgSModel);
@@ -1034,7 +1037,7 @@ namespace DorleRa.Elec.Lighting
                                                 new XElement("powerDensity", powerDensity),
                                                 new XElement("useQuantity", StrFormatDouble(useQuantity)),
                                                 new XElement("quantityUnits", unitDesc),
-                                                new XElement("isTradable", true)
+                                                new XElement("isTradable", isTradable)
                     );
             }
 

@@ -144,6 +144,12 @@ namespace DorleRa.Elec.Lighting
                     message += "\n\n" + comCheck.StepDescription;
                 MessageBox.Show(message, "DorleRa Electrical");
             }
+            finally
+            {
+                // Closes the database on every path; a second Dispose does nothing.
+                if (comCheck != null)
+                    comCheck.Dispose();
+            }
             return false;
         }
 
@@ -1027,7 +1033,7 @@ namespace DorleRa.Elec.Lighting
             if (value % 1 == 0)
                 return ((int)value).ToString();
             else
-                return value.ToString("0.00");
+                return value.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture);
         }
 
 
@@ -1166,9 +1172,9 @@ namespace DorleRa.Elec.Lighting
                 //fixtureType The following are valid fixture types: -Linear Fluorescent -Compact Fluorescent -HID -Incandescent -Halogen -Track Lighting -LED -Induction                
                 string fixtureType = "";
                 // Keyed by the raw schedule string, not the parsed LightingType. An unknown string
-                // leaves fixtureType null.
+                // takes the text of the LightingType it was parsed to.
                 FixtureTypeConvert.TryGetValue(ltgSModel.FixtureType, out fixtureType);
-                fixture.FixtureType = fixtureType;
+                fixture.FixtureType = fixtureType ?? FixtureTypeConvert[LightingType.ToString()];
                 fixture.LampType = GetLampTypeOther(LightingType);
                 fixture.Ballast = GetBallastFromLtgS(ltgSModel);
                 fixture.NumberOfLamps = GetNumLampsFromLtgS(ltgSModel);
@@ -1329,7 +1335,7 @@ namespace DorleRa.Elec.Lighting
                   new XElement("powerDensity", powerDensity),
                   new XElement("useQuantity", StrFormatDouble(useQuantity)),
                   new XElement("quantityUnits", quantityUnits),
-                  new XElement("isTradable", true)
+                  new XElement("isTradable", isTradable)
                                                    );
             }
 

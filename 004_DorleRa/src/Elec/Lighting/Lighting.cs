@@ -143,9 +143,9 @@ namespace DorleRa.Elec.Lighting
     public class Fixture
     {
         /// <summary>
-        /// Numeric fixture fields are value types and are always serialized. Unset counts and
-        /// wattages go out as 0, including a fixture wattage the comment says is calculated if
-        /// blank.
+        /// Numeric fixture fields are value types and are always serialized, so unset counts and
+        /// lamp wattages go out as 0. The fixture wattage is nullable, so an unset one is left
+        /// blank to be calculated.
         /// </summary>
         [XmlElement(ElementName = "listPosition")]
         public int ListPosition { get; set; }
@@ -190,7 +190,7 @@ namespace DorleRa.Elec.Lighting
         /// Fixture wattage (calculated if blank)
         /// </summary>
         [XmlElement(ElementName = "fixtureWattage")]
-        public double FixtureWattage { get; set; }
+        public double? FixtureWattage { get; set; }
 
         /// <summary>
         /// Quantity of fixtures.
