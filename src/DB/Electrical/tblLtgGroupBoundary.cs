@@ -56,11 +56,11 @@ namespace DorleRa.DB.Electrical
             if (this.database != null)
             {
                 this.database.Table("tblLtgGroupBoundary", "ixLtgGroupBoundary");
-                object v = index;
-                object r;
-                if (this.database.Seek(ref v, out r))
+                object key = index;
+                object record;
+                if (this.database.Seek(ref key, out record))
                 {
-                    this.TransferData(ref r);
+                    this.TransferData(ref record);
                     return true;
                 }
             }
@@ -119,8 +119,7 @@ namespace DorleRa.DB.Electrical
             if (this.database != null)
             {
                 this.database.Table("tblLtgGroupBoundary", "ixLtgGroupBoundary");
-                bool flag = this.Seek(this.m_ixLtgGroupBoundary);
-                if (flag)
+                if (this.Seek(this.m_ixLtgGroupBoundary))
                 {
                     this.database.Delete();
                 }
@@ -136,47 +135,35 @@ namespace DorleRa.DB.Electrical
             if (this.database != null)
             {
                 IList<object> list = new List<object>();
-                bool ixLtgGroupBoundarySet = this.m_ixLtgGroupBoundarySet;
-                if (ixLtgGroupBoundarySet)
+                if (this.m_ixLtgGroupBoundarySet)
                 {
                     list.Add("ixLtgGroupBoundary");
                     list.Add(this.m_ixLtgGroupBoundary);
                 }
-                bool ixLtgGroupSet = this.m_ixLtgGroupSet;
-                if (ixLtgGroupSet)
+                if (this.m_ixLtgGroupSet)
                 {
                     list.Add("ixLtgGroup");
                     list.Add(this.m_ixLtgGroup);
                 }
-                bool iNumberSet = this.m_iNumberSet;
-                if (iNumberSet)
+                if (this.m_iNumberSet)
                 {
                     list.Add("iNumber");
                     list.Add(this.m_iNumber);
                 }
-                bool dXSet = this.m_dXSet;
-                if (dXSet)
+                if (this.m_dXSet)
                 {
                     list.Add("dX");
                     list.Add(this.m_dX);
                 }
-                bool dYSet = this.m_dYSet;
-                if (dYSet)
+                if (this.m_dYSet)
                 {
                     list.Add("dY");
                     list.Add(this.m_dY);
                 }
                 int count = list.Count;
-                bool flag = true;
                 // With no set columns there is nothing to send, so the mode flags and marks are
                 // left as they were.
-                bool flag2 = count == 0;
-                if (flag2)
-                {
-                    flag = false;
-                }
-                bool flag3 = flag;
-                if (flag3)
+                if (count != 0)
                 {
                     object[] array = new object[count];
                     int num = 0;
@@ -186,13 +173,11 @@ namespace DorleRa.DB.Electrical
                         num++;
                     }
                     object passedRecord = array;
-                    bool flag4 = this.m_bAddNew;
-                    if (flag4)
+                    if (this.m_bAddNew)
                     {
                         // When the table cannot be selected, nothing is appended, but the flags
                         // below are still cleared.
-                        bool flag5 = this.database.Table("tblLtgGroupBoundary", "ixLtgGroupBoundary");
-                        if (flag5)
+                        if (this.database.Table("tblLtgGroupBoundary", "ixLtgGroupBoundary"))
                         {
                             object appended;
                             this.database.Append(ref passedRecord, false, out appended);
@@ -203,8 +188,7 @@ namespace DorleRa.DB.Electrical
                     {
                         // Seek clears the set marks but not the fields, so the values assigned by
                         // the caller are still in the array built above.
-                        bool flag6 = this.m_bEdit && this.Seek(this.m_ixLtgGroupBoundaryToEdit);
-                        if (flag6)
+                        if (this.m_bEdit && this.Seek(this.m_ixLtgGroupBoundaryToEdit))
                         {
                             object replaced;
                             this.database.Replace(ref passedRecord, out replaced);
@@ -235,73 +219,49 @@ namespace DorleRa.DB.Electrical
         /// </summary>
         private void TransferData(ref object passedRecord)
         {
-            bool flag = passedRecord is object[];
-            if (flag)
+            if (passedRecord is object[])
             {
                 object[] array = passedRecord as object[];
                 // Assumes an even length. An odd-length array whose last entry is a known name
                 // would index past the end.
                 for (int i = 0; i < array.Length; i += 2)
                 {
-                    bool flag2 = array[i] is string;
-                    if (flag2)
+                    if (array[i] is string)
                     {
                         string text = array[i] as string;
-                        bool flag3 = text == "ixLtgGroupBoundary";
-                        if (flag3)
+                        if (text == "ixLtgGroupBoundary")
                         {
-                            bool flag4 = array[i + 1] is int;
-                            if (flag4)
+                            if (array[i + 1] is int)
                             {
                                 this.m_ixLtgGroupBoundary = (int)array[i + 1];
                             }
                         }
-                        else
+                        else if (text == "ixLtgGroup")
                         {
-                            bool flag5 = text == "ixLtgGroup";
-                            if (flag5)
+                            if (array[i + 1] is int)
                             {
-                                bool flag6 = array[i + 1] is int;
-                                if (flag6)
-                                {
-                                    this.m_ixLtgGroup = (int)array[i + 1];
-                                }
+                                this.m_ixLtgGroup = (int)array[i + 1];
                             }
-                            else
+                        }
+                        else if (text == "iNumber")
+                        {
+                            if (array[i + 1] is int)
                             {
-                                bool flag7 = text == "iNumber";
-                                if (flag7)
-                                {
-                                    bool flag8 = array[i + 1] is int;
-                                    if (flag8)
-                                    {
-                                        this.m_iNumber = (int)array[i + 1];
-                                    }
-                                }
-                                else
-                                {
-                                    bool flag9 = text == "dX";
-                                    if (flag9)
-                                    {
-                                        bool flag10 = array[i + 1] is double;
-                                        if (flag10)
-                                        {
-                                            this.m_dX = (double)array[i + 1];
-                                        }
-                                    }
-                                    else
-                                    {
-                                        bool flag11 = text == "dY";
-                                        if (flag11)
-                                        {
-                                            bool flag12 = array[i + 1] is double;
-                                            if (flag12)
-                                            {
-                                                this.m_dY = (double)array[i + 1];
-                                            }
-                                        }
-                                    }
-                                }
+                                this.m_iNumber = (int)array[i + 1];
+                            }
+                        }
+                        else if (text == "dX")
+                        {
+                            if (array[i + 1] is double)
+                            {
+                                this.m_dX = (double)array[i + 1];
+                            }
+                        }
+                        else if (text == "dY")
+                        {
+                            if (array[i + 1] is double)
+                            {
+                                this.m_dY = (double)array[i + 1];
                             }
                         }
                     }
