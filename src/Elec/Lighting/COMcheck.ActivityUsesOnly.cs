@@ -232,7 +232,7 @@ namespace DorleRa.Elec.Lighting
         /// Read with TryGetValue, so ACTIVITY_INVALID_USE and any other unlisted type write a power
         /// density of 0.
         /// </summary>
-        public static Dictionary<ActivityType, double> InteriorPowerDesnsityLookup = new Dictionary<ActivityType, double>()
+        public static Dictionary<ActivityType, double> InteriorPowerDensityLookup = new Dictionary<ActivityType, double>()
         {
             { ActivityType.ACTIVITY_COMMON_AUDITORIUM, 0.9 },
             { ActivityType.ACTIVITY_COMMON_THEATER, 2.6 },
@@ -727,7 +727,7 @@ namespace DorleRa.Elec.Lighting
             {
                 // Get parent/container element
                 var parentElementName = "exteriorUses";
-                var elemenQueryName = "exteriorLightingSpace";
+                var elementQueryName = "exteriorLightingSpace";
                 var identifierName = "description";
                 var parent = XmlFileHelper.GetElementByName(parentElementName);
                 // It returns false without adding anything when the project has no exteriorUses
@@ -740,8 +740,8 @@ namespace DorleRa.Elec.Lighting
 
                 // Get Key identifier value
                 var identifierValue = "";
-                // elemenQueryName is a non-empty constant here, so only the nested branch runs.
-                if (string.IsNullOrEmpty(elemenQueryName))
+                // elementQueryName is a non-empty constant here, so only the nested branch runs.
+                if (string.IsNullOrEmpty(elementQueryName))
                 {
                     var child = newElement.ElementWithDefaultNS(identifierName);
                     if (child != null)
@@ -749,7 +749,7 @@ namespace DorleRa.Elec.Lighting
                         identifierValue = child.Value;
                     }
                 } else {
-                    var nested = newElement.ElementWithDefaultNS(elemenQueryName);
+                    var nested = newElement.ElementWithDefaultNS(elementQueryName);
                     if (nested != null)
                     {
                         var child = nested.ElementWithDefaultNS(identifierName);
@@ -770,7 +770,7 @@ namespace DorleRa.Elec.Lighting
                 // LINQ Query: http://stackoverflow.com/q/18699069/519775
                 var query = parent.Elements().Where(e => e.Name.LocalName == newElement.Name.LocalName).FirstOrDefault(e =>
                 {
-                    var nest = string.IsNullOrEmpty(elemenQueryName) ? e : e.ElementWithDefaultNS(elemenQueryName);
+                    var nest = string.IsNullOrEmpty(elementQueryName) ? e : e.ElementWithDefaultNS(elementQueryName);
                     var child = nest?.ElementWithDefaultNS(identifierName);
                     return child != null && GetExteriorLightingSpaceDescription(child.Value) == identifierValue;
                 });
@@ -1020,17 +1020,17 @@ namespace DorleRa.Elec.Lighting
             XElement fixtureElement = CreateFixtureElement(false, fixtures);
 
             // See if we can find node in XML; if we do then we are updating, else we will add
-            XElement uesRoomNode = GetExteriorUseElement(areaDescription);
+            XElement useRoomNode = GetExteriorUseElement(areaDescription);
 
             // Get our unit
             var unitDesc = ExteriorTypeUnitLookup[exteriorType];
 
             // Create parent activityUse node if it doesn't exist
-            if (uesRoomNode == null)
+            if (useRoomNode == null)
             {
                 // Create exterior use child
                 var powerDensity = ExteriorPowerDensityLookup[exteriorType];
-                uesRoomNode = new XElement(XNamespace.None + "exteriorUse",
+                useRoomNode = new XElement(XNamespace.None + "exteriorUse",
                                                 new XElement("key", key),
                                                 new XElement("exteriorType", exteriorType.ToString()),
                                                 new XElement("areaDescription", new XCData(areaDescription)),
@@ -1042,13 +1042,13 @@ namespace DorleRa.Elec.Lighting
             }
 
             // Create exterior lighting space if it doesn't exist
-            if (uesRoomNode != null)
+            if (useRoomNode != null)
             {
-                var spaceNode = XmlFileHelper.GetElementByParentAndName(uesRoomNode, "exteriorLightingSpace");
+                var spaceNode = XmlFileHelper.GetElementByParentAndName(useRoomNode, "exteriorLightingSpace");
                 if (spaceNode == null)
                 {
                     spaceNode = CreateExteriorLightingSpaceElement(exteriorType, areaDescription, useQuantity, unitDesc);
-                    uesRoomNode.Add(spaceNode);
+                    useRoomNode.Add(spaceNode);
                 }
 
                 // Fixtures are attached only when the group produced at least one fixture.
@@ -1069,7 +1069,7 @@ namespace DorleRa.Elec.Lighting
                 }
             }
 
-            return uesRoomNode;
+            return useRoomNode;
         }
 
         /// <summary>
@@ -1177,7 +1177,7 @@ namespace DorleRa.Elec.Lighting
                 var activityDescription = areaDescription; //could have extra descriptors (Level 2); 
 
                 double powerDensity = 0.0d;
-                InteriorPowerDesnsityLookup.TryGetValue(activityType, out powerDensity);
+                InteriorPowerDensityLookup.TryGetValue(activityType, out powerDensity);
 
                 // Every new activity use is written with listPosition 0.
                 var listPosition = 0;

@@ -83,7 +83,7 @@ namespace DorleRa.Elec.Lighting
             {ExteriorType.EXTERIOR_STAIRWAY, 1.0}
         };
         // dictionary for modifying internal power density based upon activity type
-        public static Dictionary<ActivityType, double> InteriorPowerDesnsityLookup = new Dictionary<ActivityType,double>(){
+        public static Dictionary<ActivityType, double> InteriorPowerDensityLookup = new Dictionary<ActivityType,double>(){
             {ActivityType.ACTIVITY_AUTO_REPAIR, 0.9},
             {ActivityType.ACTIVITY_LAW_COURTHOUSE, 1.2},
             {ActivityType.ACTIVITY_COMMON_CONFERENCE_HALL, 1.2},
@@ -905,7 +905,7 @@ namespace DorleRa.Elec.Lighting
                                                                          new XElement("fixtureType", new XCData(fixture.FixtureType)),
                                                                          new XElement("lampType", fixture.LampType),
                                                                          //Don't include ballast node, if it's not fluourescent
-                                                                         (IsFixtureFlour(fixture)) ? new XElement("ballast", fixture.Ballast) : null,
+                                                                         (IsFixtureFluorescent(fixture)) ? new XElement("ballast", fixture.Ballast) : null,
                                                                          new XElement("numberOfLamps", fixture.NumberOfLamps),
                                                                          new XElement("fixtureWattage", fixture.FixtureWattage),
                                                                          new XElement("quantity", fixture.Quantity)
@@ -915,7 +915,7 @@ namespace DorleRa.Elec.Lighting
             return fixturesElement;
         }
 
-        private bool IsFixtureFlour(Fixture fixture)
+        private bool IsFixtureFluorescent(Fixture fixture)
         {
             return fixture.LightingType.IndexOf("FLUOR", StringComparison.OrdinalIgnoreCase) >= 0;
         }
@@ -1166,15 +1166,15 @@ namespace DorleRa.Elec.Lighting
             if (!string.IsNullOrEmpty(description)) {
                 double allowFloorArea = 0;
                 double rcrPerimeter = 0;
-                double rcrHeightFloorToWorkPlan = 0;
-                double rcrHeightWorkPlanToLum = 0;
+                double rcrHeightFloorToWorkplane = 0;
+                double rcrHeightWorkplaneToLum = 0;
                 element = new XElement("interiorLightingSpace",
                                           new XElement("description", new XCData(description)),
                                           new XElement("allowanceType", AllowanceType.ALLOWANCE_NONE.ToString()),
                                           new XElement("allowanceFloorArea", allowFloorArea),
                                           new XElement("rcrPerimeter", rcrPerimeter),
-                                          new XElement("rcrFloorToWorkplaneHeight", rcrHeightFloorToWorkPlan),
-                                          new XElement("rcrWorkplaneToLuminaireHeight", rcrHeightWorkPlanToLum)
+                                          new XElement("rcrFloorToWorkplaneHeight", rcrHeightFloorToWorkplane),
+                                          new XElement("rcrWorkplaneToLuminaireHeight", rcrHeightWorkplaneToLum)
                                       );
                 // Alteration projects need these fields. They start as EXEMPT_NOT_SET with zero
                 // counts and wattages.
@@ -1210,7 +1210,7 @@ namespace DorleRa.Elec.Lighting
                 double powerDensity = 0.0;
                 // TryGetValue sets the out value to 0 when the type is absent, so activity types
                 // missing from the lookups are written with density and load 0.
-                InteriorPowerDesnsityLookup.TryGetValue(activityType, out powerDensity);
+                InteriorPowerDensityLookup.TryGetValue(activityType, out powerDensity);
                 int position = GenerateRoomPosition();
                 double internalLoad = 0.0;
                 InternalLoadLookup.TryGetValue(activityType, out internalLoad);                

@@ -242,7 +242,7 @@ namespace DorleRa.Elec.Lighting
         /// <summary>
         /// Read with TryGetValue, so activity types not listed get 0.
         /// </summary>
-        public static Dictionary<ActivityType, double> InteriorPowerDesnsityLookup = new Dictionary<ActivityType, double>
+        public static Dictionary<ActivityType, double> InteriorPowerDensityLookup = new Dictionary<ActivityType, double>
         {
             { ActivityType.ACTIVITY_AUTO_REPAIR, 0.9 },
             { ActivityType.ACTIVITY_LAW_COURTHOUSE, 1.2 },
@@ -721,7 +721,7 @@ namespace DorleRa.Elec.Lighting
         #endregion Db and Xml Lighting Fixture Object Methods
 
 
-        #region Exprt to Xml
+        #region Export to Xml
 
 
         /// <summary>
@@ -820,10 +820,10 @@ namespace DorleRa.Elec.Lighting
                 }
 
                 //Save the building use type.
-                var bldgUseTypeElemlent = XmlFileHelper.GetElementByName("bldgUseType");
-                if (bldgUseTypeElemlent != null)
+                var bldgUseTypeElement = XmlFileHelper.GetElementByName("bldgUseType");
+                if (bldgUseTypeElement != null)
                 {
-                    BldgUseType = bldgUseTypeElemlent.Value;
+                    BldgUseType = bldgUseTypeElement.Value;
                 }
             }
         }
@@ -1162,8 +1162,8 @@ namespace DorleRa.Elec.Lighting
                 var fixture = new Fixture() { LampWattage = 0 }; //Not used by control, default to 0.0
 
                 //Parse the FixtureType
-                var LightingType = GetLightingType(ltgSModel.FixtureType);
-                fixture.LightingType = LightingType.ToString();
+                var lightingType = GetLightingType(ltgSModel.FixtureType);
+                fixture.LightingType = lightingType.ToString();
 
                 fixture.TypeOfFixture = ltgSModel.LF_KEY;
                 fixture.Description = GetFixtureDescription(ltgSModel);
@@ -1174,8 +1174,8 @@ namespace DorleRa.Elec.Lighting
                 // Keyed by the raw schedule string, not the parsed LightingType. An unknown string
                 // takes the text of the LightingType it was parsed to.
                 FixtureTypeConvert.TryGetValue(ltgSModel.FixtureType, out fixtureType);
-                fixture.FixtureType = fixtureType ?? FixtureTypeConvert[LightingType.ToString()];
-                fixture.LampType = GetLampTypeOther(LightingType);
+                fixture.FixtureType = fixtureType ?? FixtureTypeConvert[lightingType.ToString()];
+                fixture.LampType = GetLampTypeOther(lightingType);
                 fixture.Ballast = GetBallastFromLtgS(ltgSModel);
                 fixture.NumberOfLamps = GetNumLampsFromLtgS(ltgSModel);
                 fixture.FixtureWattage = GetFixtureWattsFromLtgS(ltgSModel);
@@ -1245,7 +1245,7 @@ namespace DorleRa.Elec.Lighting
                                        new XElement("description", new XCData(fixture.Description)),
                                        new XElement("fixtureType", new XCData(fixture.FixtureType)),
                                        new XElement("lampType", fixture.LampType),
-                                       IsFixtureFlour(fixture) ? new XElement("ballast", fixture.Ballast) : null,
+                                       IsFixtureFluorescent(fixture) ? new XElement("ballast", fixture.Ballast) : null,
                                        new XElement("numberOfLamps", fixture.NumberOfLamps),
                                        new XElement("fixtureWattage", fixture.FixtureWattage),
                                        new XElement("quantity", fixture.Quantity));
@@ -1258,11 +1258,11 @@ namespace DorleRa.Elec.Lighting
 
 
         /// <summary>
-        /// Determines whether [fixture type] is [flour].
+        /// Determines whether the fixture's lighting type is fluorescent.
         /// </summary>
         /// <param name="fixture">The fixture.</param>
         /// <returns></returns>
-        private bool IsFixtureFlour(Fixture fixture)
+        private bool IsFixtureFluorescent(Fixture fixture)
         {
             // Matches the LONG_FLUOR and COMP_FLUOR names, ignoring case.
             return fixture.LightingType.IndexOf("FLUOR", StringComparison.OrdinalIgnoreCase) >= 0;
@@ -1649,7 +1649,7 @@ namespace DorleRa.Elec.Lighting
                 double powerDensity = 0;
                 // Activity types missing from the lookup leave 0 as power density, and likewise
                 // internal load below.
-                InteriorPowerDesnsityLookup.TryGetValue(activityType, out powerDensity);
+                InteriorPowerDensityLookup.TryGetValue(activityType, out powerDensity);
 
                 int listPosition = GenerateRoomPosition();
 

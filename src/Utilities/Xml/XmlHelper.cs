@@ -544,16 +544,16 @@ namespace DorleRa.Utilities.Xml
                 string keyElementValue = xKeyElement.Value;
 
                 //Find the element we need to either update or insert.
-                XElement xExsitingElements = xParentElement.Elements().Where(e => e.Name.LocalName == newElement.Name.LocalName).FirstOrDefault(e =>
+                XElement xExistingElement = xParentElement.Elements().Where(e => e.Name.LocalName == newElement.Name.LocalName).FirstOrDefault(e =>
                         {
                             XElement elem = GetElementByParentAndName(e, keyElementName);
                             return elem != null && elem.Value == keyElementValue;
                         });
 
                 //Replace the existing element, If none found then add new element.
-                if (xExsitingElements != null)
+                if (xExistingElement != null)
                 {
-                    xExsitingElements.ReplaceWith(newElement);
+                    xExistingElement.ReplaceWith(newElement);
                 }
                 else
                 {
@@ -612,7 +612,7 @@ namespace DorleRa.Utilities.Xml
                 }
 
                 //Find the element we need to either update or insert.
-                XElement xExsitingElements = xParentElement.Elements().Where(e => e.Name.LocalName == newElement.Name.LocalName).FirstOrDefault(e =>
+                XElement xExistingElement = xParentElement.Elements().Where(e => e.Name.LocalName == newElement.Name.LocalName).FirstOrDefault(e =>
                 {
                     XElement elem = string.IsNullOrEmpty(nestedElementName) ? e : ElementIgnoreNamespace(e, nestedElementName);
                     XElement keyElem = elem != null ? ElementIgnoreNamespace(elem, keyElementName) : null;
@@ -620,9 +620,9 @@ namespace DorleRa.Utilities.Xml
                 });
 
                 //Replace the existing element, If none found then add new element.
-                if (xExsitingElements != null)
+                if (xExistingElement != null)
                 {
-                    xExsitingElements.ReplaceWith(newElement);
+                    xExistingElement.ReplaceWith(newElement);
                 }
                 else
                 {
