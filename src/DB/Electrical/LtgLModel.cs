@@ -50,8 +50,7 @@ namespace DorleRa.DB.Electrical
             this.IxLtgS = infoLtgL.ixLtgS;
             this.IxRoomL = infoLtgL.ixRoomL;
             this.IxLtgGroup = infoLtgL.ixLtgGroup;
-            // The cast throws InvalidOperationException if iExempt is a null Nullable.
-            this.IExempt = (int)infoLtgL.iExempt;
+            this.IExempt = infoLtgL.iExempt;
             this.IsEgress = infoLtgL.bIsEgress;
             this.IsOutdoor = infoLtgL.bIsOutdoor;
         }
@@ -62,7 +61,7 @@ namespace DorleRa.DB.Electrical
             this.IxLtgS = 0;
             this.IxRoomL = 0;
             this.IxCircuit1 = 0;
-            this.IxCircuit2 = new long?();
+            this.IxCircuit2 = null;
             this.IxCircuit3 = 0;
             this.IxSwitchGroup1 = 0;
             this.IxSwitchGroup2 = 0;
@@ -81,13 +80,13 @@ namespace DorleRa.DB.Electrical
             this.DRotation = 0;
             this.D3DAngle = 0;
             this.D3DDistance = 0;
-            this.TILT = new double?();
-            this.ROLL = new double?();
-            this.IExempt = new int?();
+            this.TILT = null;
+            this.ROLL = null;
+            this.IExempt = null;
             this.IsEgress = false;
             this.IsOutdoor = false;
             this.Drawing = "";
-            this.IAlignmentPointNumber = new long?();
+            this.IAlignmentPointNumber = null;
             this.IsDeleted = false;
         }
 

@@ -217,230 +217,224 @@ namespace DorleRa.DB.Electrical
 				return;
 
 			// Collect the fields that were set.
-			IList<object> lis = new List<object>();
+			IList<object> fields = new List<object>();
 
 			// The list alternates column name and value, for example setting only sName and dArea
 			// gives ["sName", name, "dArea", 12.5], four entries.
 			if(m_ixLtgGroupSet == true) 
             {
-				lis.Add("ixLtgGroup");
-				lis.Add(m_ixLtgGroup);
+				fields.Add("ixLtgGroup");
+				fields.Add(m_ixLtgGroup);
 			}
 			
             if(m_sNameSet == true) 
             {
-				lis.Add("sName");
-				lis.Add(m_sName);
+				fields.Add("sName");
+				fields.Add(m_sName);
 			}
 			
             if(m_iNumberSet == true) 
             {
-				lis.Add("iNumber");
-				lis.Add(m_iNumber);
+				fields.Add("iNumber");
+				fields.Add(m_iNumber);
 			}
 			
             // For a nullable column, a nil flag writes null instead of the stored number, so a
             // cleared field can be told apart from a real zero.
             if(m_ixRoomLSet == true) 
             {
-			    lis.Add("ixRoomL");
+			    fields.Add("ixRoomL");
 			    if(m_ixRoomLNil == true) 
                 {
-				    lis.Add(null);
+				    fields.Add(null);
 			    }
                 else
                 { 
-					lis.Add(m_ixRoomL);
+					fields.Add(m_ixRoomL);
 				}
 			}
 			
 			if(m_bSubtractAreaFromRoomSet == true)
 			{
-				lis.Add("bSubtractAreaFromRoom");
-				lis.Add(m_bSubtractAreaFromRoom);
+				fields.Add("bSubtractAreaFromRoom");
+				fields.Add(m_bSubtractAreaFromRoom);
 			}
 			
             if(m_dAreaSet == true) 
 			{
-			    lis.Add("dArea");
+			    fields.Add("dArea");
 			    if(m_dAreaNil == true) 
                 {
-				    lis.Add(null);
+				    fields.Add(null);
 			    }
                 else
                 { 
-					lis.Add(m_dArea);
+					fields.Add(m_dArea);
 				}
 			}
 			
             if(m_dLengthSet == true) 
 			{
-			    lis.Add("dLength");
+			    fields.Add("dLength");
 			    if(m_dLengthNil == true) 
                 {
-				    lis.Add(null);
+				    fields.Add(null);
 			    }
                 else
                 { 
-					lis.Add(m_dLength);
+					fields.Add(m_dLength);
 				}
 			}
 			
             if(m_dHeightSet == true) 
 			{
-			    lis.Add("dHeight");
+			    fields.Add("dHeight");
 			    if(m_dHeightNil == true) 
                 {
-				    lis.Add(null);
+				    fields.Add(null);
 			    }
                 else
                 { 
-					lis.Add(m_dHeight);
+					fields.Add(m_dHeight);
 				}
 			}
 			
             if(m_dMountingHeightSet == true) 
 			{
-			    lis.Add("dMountingHeight");
+			    fields.Add("dMountingHeight");
 			    if(m_dMountingHeightNil == true) 
                 {
-				    lis.Add(null);
+				    fields.Add(null);
 			    }
                 else
                 { 
-					lis.Add(m_dMountingHeight);
+					fields.Add(m_dMountingHeight);
 				}
 			}
 			
             if(m_dThrowDistanceSet == true) 
 			{
-			    lis.Add("dThrowDistance");
+			    fields.Add("dThrowDistance");
 			    if(m_dThrowDistanceNil == true) 
                 {
-				    lis.Add(null);
+				    fields.Add(null);
 			    }
                 else
                 { 
-					lis.Add(m_dThrowDistance);
+					fields.Add(m_dThrowDistance);
 				}
 			}
 			
             if(m_sIlluminanceCategorySet == true) 
 			{
-			    lis.Add("sIlluminanceCategory");
+			    fields.Add("sIlluminanceCategory");
 			    if(m_sIlluminanceCategoryNil == true) 
                 {
-				    lis.Add(null);
+				    fields.Add(null);
 			    }
                 else
                 { 
-					lis.Add(m_sIlluminanceCategory);
+					fields.Add(m_sIlluminanceCategory);
 				}
 			}
 			
             if(m_dLightingPowerDensitySet == true) 
 			{
-			    lis.Add("dLightingPowerDensity");
+			    fields.Add("dLightingPowerDensity");
 			    if(m_dLightingPowerDensityNil == true) 
                 {
-				    lis.Add(null);
+				    fields.Add(null);
 			    }
                 else
                 { 
-					lis.Add(m_dLightingPowerDensity);
+					fields.Add(m_dLightingPowerDensity);
 				}
 			}
 			
 			if(m_dLabelXSet == true)
 			{
-			    lis.Add("dLabelX");
+			    fields.Add("dLabelX");
 			    if(m_dLabelXNil == true) 
                 {
-				    lis.Add(null);
+				    fields.Add(null);
 			    }
                 else
                 { 
-					lis.Add(m_dLabelX);
+					fields.Add(m_dLabelX);
 				}
 			}
 			
             if(m_dLabelYSet == true) 
 			{
-			    lis.Add("dLabelY");
+			    fields.Add("dLabelY");
 			    if(m_dLabelYNil == true) 
                 {
-				    lis.Add(null);
+				    fields.Add(null);
 			    }
                 else
                 { 
-					lis.Add(m_dLabelY);
+					fields.Add(m_dLabelY);
 				}
 			}
 			
             if(m_dLeaderEndXSet == true) 
 			{
-			    lis.Add("dLeaderEndX");
+			    fields.Add("dLeaderEndX");
 			    if(m_dLeaderEndXNil == true) 
                 {
-				    lis.Add(null);
+				    fields.Add(null);
 			    }
                 else
                 { 
-					lis.Add(m_dLeaderEndX);
+					fields.Add(m_dLeaderEndX);
 				}
 			}
 			
             if(m_dLeaderEndYSet == true) 
 			{
-			    lis.Add("dLeaderEndY");
+			    fields.Add("dLeaderEndY");
 			    if(m_dLeaderEndYNil == true) 
                 {
-				    lis.Add(null);
+				    fields.Add(null);
 			    }
                 else
                 { 
-					lis.Add(m_dLeaderEndY);
+					fields.Add(m_dLeaderEndY);
 				}
 			}
 			
             if(m_dLeaderKinkXSet == true) 
 			{
-			    lis.Add("dLeaderKinkX");
+			    fields.Add("dLeaderKinkX");
 			    if(m_dLeaderKinkXNil == true) 
                 {
-				    lis.Add(null);
+				    fields.Add(null);
 			    }
                 else
                 { 
-					lis.Add(m_dLeaderKinkX);
+					fields.Add(m_dLeaderKinkX);
 				}
 			}
 			
             if(m_dLeaderKinkYSet == true) 
 			{
-			    lis.Add("dLeaderKinkY");
+			    fields.Add("dLeaderKinkY");
 			    if(m_dLeaderKinkYNil == true) 
                 {
-				    lis.Add(null);
+				    fields.Add(null);
 			    }
                 else
                 { 
-					lis.Add(m_dLeaderKinkY);
+					fields.Add(m_dLeaderKinkY);
 				}
 			}
 			
 
 			// Get count of table fields.
-			int iSize = lis.Count;
-			bool bIsData = true;
+			int iSize = fields.Count;
 			// With no field flagged as set there is nothing to send, and the method returns before
 			// touching the table or resetting any flag.
 			if(iSize == 0)
-			{
-				bIsData = false;
-			}
-
-            if(bIsData == false)
 			{
 				return;
 			}
@@ -451,7 +445,7 @@ namespace DorleRa.DB.Electrical
 
 			// Transform list to array.
 			int i = 0;
-			foreach(object obj in lis)
+			foreach(object obj in fields)
 			{
 				arrParams[i] = obj;
 				i++;

@@ -791,7 +791,7 @@ namespace DorleRa.DB.Electrical
 			{ 
 				// A nil room reads as 0, so callers cannot tell nil from a real 0 through this
 				// getter.
-				return (m_ixRoomLNil) ? ((int)0) : m_ixRoomL;
+				return (m_ixRoomLNil) ? 0 : m_ixRoomL;
 			}
 
 			set 
@@ -820,7 +820,7 @@ namespace DorleRa.DB.Electrical
 		{
 			get 
 			{ 
-				return (m_dAreaNil) ? ((double)0.0) : m_dArea;
+				return (m_dAreaNil) ? 0.0 : m_dArea;
 			}
 
 			set 
@@ -835,7 +835,7 @@ namespace DorleRa.DB.Electrical
 		{
 			get 
 			{ 
-				return (m_dLengthNil) ? ((double)0.0) : m_dLength;
+				return (m_dLengthNil) ? 0.0 : m_dLength;
 			}
 
 			set 
@@ -850,7 +850,7 @@ namespace DorleRa.DB.Electrical
 		{
 			get 
 			{ 
-				return (m_dHeightNil) ? ((double)0.0) : m_dHeight;
+				return (m_dHeightNil) ? 0.0 : m_dHeight;
 			}
 
 			set 
@@ -865,7 +865,7 @@ namespace DorleRa.DB.Electrical
 		{
 			get 
 			{ 
-				return (m_dMountingHeightNil) ? ((double)0.0) : m_dMountingHeight;
+				return (m_dMountingHeightNil) ? 0.0 : m_dMountingHeight;
 			}
 
 			set 
@@ -880,7 +880,7 @@ namespace DorleRa.DB.Electrical
 		{
 			get 
 			{ 
-				return (m_dThrowDistanceNil) ? ((double)0.0) : m_dThrowDistance;
+				return (m_dThrowDistanceNil) ? 0.0 : m_dThrowDistance;
 			}
 
 			set 
@@ -896,7 +896,7 @@ namespace DorleRa.DB.Electrical
 			get 
 			{ 
 				// A nil category reads as an empty string, never as null.
-				return (m_sIlluminanceCategoryNil) ? ((string)"") : m_sIlluminanceCategory;
+				return (m_sIlluminanceCategoryNil) ? "" : m_sIlluminanceCategory;
 			}
 
 			set 
@@ -911,7 +911,7 @@ namespace DorleRa.DB.Electrical
 		{
 			get 
 			{ 
-				return (m_dLightingPowerDensityNil) ? ((double)0.0) : m_dLightingPowerDensity;
+				return (m_dLightingPowerDensityNil) ? 0.0 : m_dLightingPowerDensity;
 			}
 
 			set 
@@ -926,7 +926,7 @@ namespace DorleRa.DB.Electrical
 		{
 			get 
 			{ 
-				return (m_dLabelXNil) ? ((double)0.0) : m_dLabelX;
+				return (m_dLabelXNil) ? 0.0 : m_dLabelX;
 			}
 
 			set 
@@ -941,7 +941,7 @@ namespace DorleRa.DB.Electrical
 		{
 			get 
 			{ 
-				return (m_dLabelYNil) ? ((double)0.0) : m_dLabelY;
+				return (m_dLabelYNil) ? 0.0 : m_dLabelY;
 			}
 
 			set 
@@ -956,7 +956,7 @@ namespace DorleRa.DB.Electrical
 		{
 			get 
 			{ 
-				return (m_dLeaderEndXNil) ? ((double)0.0) : m_dLeaderEndX;
+				return (m_dLeaderEndXNil) ? 0.0 : m_dLeaderEndX;
 			}
 
 			set 
@@ -971,7 +971,7 @@ namespace DorleRa.DB.Electrical
 		{
 			get 
 			{ 
-				return (m_dLeaderEndYNil) ? ((double)0.0) : m_dLeaderEndY;
+				return (m_dLeaderEndYNil) ? 0.0 : m_dLeaderEndY;
 			}
 
 			set 
@@ -986,7 +986,7 @@ namespace DorleRa.DB.Electrical
 		{
 			get 
 			{ 
-				return (m_dLeaderKinkXNil) ? ((double)0.0) : m_dLeaderKinkX;
+				return (m_dLeaderKinkXNil) ? 0.0 : m_dLeaderKinkX;
 			}
 
 			set 
@@ -1001,7 +1001,7 @@ namespace DorleRa.DB.Electrical
 		{
 			get 
 			{ 
-				return (m_dLeaderKinkYNil) ? ((double)0.0) : m_dLeaderKinkY;
+				return (m_dLeaderKinkYNil) ? 0.0 : m_dLeaderKinkY;
 			}
 
 			set 

@@ -586,26 +586,22 @@ namespace DorleRa.DB.Electrical
             }
 
             int size = holder.Count;
-            bool bAccess = true;
 
             // When nothing was assigned there is nothing to write. The method then returns here,
             // before the mode flags and change flags are reset.
             if (size == 0)
-                bAccess = false;
-
-            if (!bAccess)
                 return;
 
             // !Must convert holder of objects to an array of objects.
             object[] values = new object[size];
             // The connection takes an object array. The pairs are copied in order so that each
             // name stays directly before its value.
-            int q = 0;
+            int i = 0;
             // Copy everything into the array;
             foreach (object item in holder)
             {
-                values[q] = item;
-                ++q;
+                values[i] = item;
+                ++i;
             }
 
 		    object results = null, results2 = null;

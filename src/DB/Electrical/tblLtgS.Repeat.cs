@@ -260,7 +260,6 @@ namespace DorleRa.DB.Electrical
             IList<object> fields = new List<object>();
             object[] arrayFields;
             int nFields;
-            bool bDoUpdate = true;
 
             if (database != null)
             {
@@ -652,21 +651,18 @@ namespace DorleRa.DB.Electrical
                 // its number.
                 nFields = fields.Count;
                 //if there are no fields set then don't do an append
-                if (nFields == 0)
-                   bDoUpdate = false;
-
-                if( bDoUpdate)
+                if (nFields != 0)
                 {
                     // The pairs are copied into a plain object array because Append and Replace
                     // take the field list as an object passed by ref.
                     arrayFields = new object[nFields];
 
-                    Int32 i3 = 0;
+                    Int32 i = 0;
                     foreach (object fld in fields)
                     {
-                        arrayFields[i3] = fld;
+                        arrayFields[i] = fld;
 
-                        i3++;
+                        i++;
                     }//end foreach
 
                     // The field list is built into arrayFields before Seek or TransferData run

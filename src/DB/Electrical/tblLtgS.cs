@@ -426,14 +426,9 @@ namespace DorleRa.DB.Electrical
             // The list is complete before any Seek below. This order matters because Seek loads a
             // row and clears every Set flag, so the list must be built first.
             int _countFields = fieldsAndValues.Count;
-            bool fUpdate = true;
             // With nothing assigned there is no write. The early return leaves the add/edit mode
             // flags and the edit target as they were.
             if (_countFields == 0)
-            {
-                fUpdate = false;
-            }
-            if (!fUpdate)
             {
                 return;
             }

@@ -95,9 +95,9 @@ namespace DorleRa.DB.Utils
             if (_database != null)
             {
                 _database.Table(TableName, IndexName);
-                object oo;
+                object seekReturn;
                 // Deletes only when the seek finds the record, so a missing key deletes nothing.
-                if (Seek(ixDelete, out oo))
+                if (Seek(ixDelete, out seekReturn))
                     _database.Delete();
             }
         }

@@ -664,7 +664,7 @@ namespace DorleRa.Elec.Lighting
                 {
                     // The zone is written only when at least one lighting group exists, so
                     // projects without groups keep their current zone.
-                    XmlFileHelper.SetElementByName("exteriorLightingZone", ((short) (ExteriorLightingZoneOther)).ToString());
+                    XmlFileHelper.SetElementByName("exteriorLightingZone", ExteriorLightingZoneOther.ToString());
                     XmlFileHelper.SetElementByName("exteriorLightingZoneType", ExteriorLightingZoneTypeOther);
 
                     foreach (LtgGroupModel l in LightingGroupListDb)
